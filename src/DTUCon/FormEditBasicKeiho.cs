@@ -535,6 +535,7 @@ namespace DTUCon
             this.txtChNum.Text = "1";
             this.txtChNum.Enter += new EventHandler(this.txtChNum_Enter);
             this.txtChNum.Leave += new EventHandler(this.txtChNum_Leave);
+            this.txtChNum.KeyPress += new KeyPressEventHandler(this.txtChNum_KeyPress);
             this.label2.AutoSize = true;
             this.label2.Font = new Font("Yu Gothic UI", 11.25f, FontStyle.Bold, GraphicsUnit.Point, 0x80);
             this.label2.ForeColor = SystemColors.ControlText;
@@ -551,6 +552,7 @@ namespace DTUCon
             this.txtNodeID.Text = "0001";
             this.txtNodeID.Enter += new EventHandler(this.txtNodeID_Enter);
             this.txtNodeID.Leave += new EventHandler(this.txtNodeID_Leave);
+            this.txtNodeID.KeyPress += new KeyPressEventHandler(this.txtNodeID_KeyPress);
             this.label4.AutoSize = true;
             this.label4.Font = new Font("Yu Gothic UI", 12f, FontStyle.Bold, GraphicsUnit.Point, 0x80);
             this.label4.ForeColor = Color.Blue;

@@ -67,8 +67,10 @@ namespace DTUCon
         /// 應用程式的主進入點。
         /// </summary>
         [STAThread]
-        static void Main()
+        static void Main(string[] args)
         {
+            // 社内用メニューは /debug 付きで起動した時だけ表示する（TOPページ生成前に決める）
+            IsDebugMode = Array.IndexOf(args, "/debug") >= 0;
             Application.EnableVisualStyles();
             // Must run before any window is created, or WinForms throws.
             Application.SetCompatibleTextRenderingDefault(false);

@@ -213,7 +213,7 @@ namespace DTUCon.Src.Model
 
 		public void Clear()
 		{
-			AddressType = AddressType.Empty;
+			AddressType = AddressType.None;
 			MailAddress = "";
 			Note = "";
 			Flag.Clear();

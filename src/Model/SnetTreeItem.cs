@@ -13,7 +13,7 @@ namespace DTUCon.Src.Model
         public SnetTreeItem()
         {
             IsEnabled = true;
-            SnetResult = SnetRet.Ok;
+            SnetResult = SnetRet.OK;
         }
 
         /// <summary>

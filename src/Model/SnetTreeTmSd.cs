@@ -13,7 +13,7 @@ namespace DTUCon.Src.Model
         public SnetTreeTmSd()
         {
             // Starts as Ok so that only a request that fails changes the result.
-            SnetResult = SnetRet.Ok;
+            SnetResult = SnetRet.OK;
         }
 
         /// <summary>

@@ -72,6 +72,7 @@ namespace DTUCon.Src.Page.DebugMode
 		{
 			// Cleared first because log batches are appended as they arrive.
 			txtLog.Text = "";
+			Program.AppConfig.LastKokiPort = cmbPortNum.Text;
 			var reader = new IO.DebugIO.KokiLogReader(cmbPortNum.Text);
 			reader.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
 			reader.LogReaded += KokiLogReader_LogReaded;
@@ -103,6 +104,7 @@ namespace DTUCon.Src.Page.DebugMode
 		private async void cMenuClearLog_Click(object sender, EventArgs e)
 		{
 			// Clearing uses its own reader and does not touch the text already shown.
+			Program.AppConfig.LastKokiPort = cmbPortNum.Text;
 			var reader = new IO.DebugIO.KokiLogReader(cmbPortNum.Text);
 			reader.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
 			Owner.LoadingDlg.Show("");

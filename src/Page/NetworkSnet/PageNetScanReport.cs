@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 
 using DTUCon.Src.Enum;
 using DTUCon.Src.IO;
+using DtuIO = DTUCon.Src.IO.DtuIO;
 using DTUCon.Src.IO.Util;
 using DTUCon.Src.IO.SnetScanIO;
 using DTUCon.Src.Model;

@@ -12,7 +12,7 @@ namespace DTUCon.Src.Page.RmtMail
     {
         private Panel cContent;
 
-        private DtuSettingBasic model;
+        private Model.DtuSettingBasic model;
 
         #region デザイナ メソッド
 
@@ -191,7 +191,7 @@ namespace DTUCon.Src.Page.RmtMail
             IsUseNextButton = true;
         }
 
-        public void Init(DtuSettingBasic model)
+        public void Init(Model.DtuSettingBasic model)
         {
             // Each Init resets the choice to recipients, whatever was picked before.
             this.model = model;
@@ -202,7 +202,7 @@ namespace DTUCon.Src.Page.RmtMail
         {
             // The radio buttons share cGroup, so at most one is checked. If none is checked, mail
             // stays null and Next does nothing.
-            RmtMail mail = null;
+            Model.RmtMail mail = null;
             if(optRcpt.Checked)
             {
                 mail = CreateRmtMailRcptSet(model.Rcpt); 
@@ -248,7 +248,7 @@ namespace DTUCon.Src.Page.RmtMail
         /// Operating settings combine four groups: Teiki, Data, Remote and Option. This matches the
         /// note shown under the option.
         /// </summary>
-        private RmtMailParamSet CreateRmtMailParamSet(DtuSettingBasic src)
+        private RmtMailParamSet CreateRmtMailParamSet(Model.DtuSettingBasic src)
         {
             RmtMailParamSet result = new RmtMailParamSet();
             result.Params.Teiki.Import(src.Teiki);

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// テストプロジェクトからProgramの共有モデルを使う
+[assembly: InternalsVisibleTo("DTUCon.Tests")]

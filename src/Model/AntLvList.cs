@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+
+namespace DTUCon.Src.Model
+{
+	/// <summary>
+	/// DTUから読み出したアンテナレベル（LTE受信状態）の一覧
+	/// </summary>
+	/// <remarks>
+	/// The reader fills the list from its worker thread, so every access is locked, GetEnum hands
+	/// out a snapshot and events are raised outside the lock on the caller's thread.
+	/// </remarks>
+	public class AntLvList
+	{
+		#region コンストラクタ
+
+		/// <summary>
+		/// デフォルトコンストラクタ
+		/// </summary>
+		public AntLvList()
+		{
+
+		}
+
+		#endregion
+
+		#region 単項目の操作用メソッド
+
+		/// <summary>
+		/// 要素を追加する
+		/// </summary>
+		/// <param name="obj">追加する要素</param>
+		public void Add(AntLvItem obj)
+		{
+			this.Add(new AntLvItem[1] { obj });
+		}
+
+		/// <summary>
+		/// 要素をまとめて追加する（イベントは1回）
+		/// </summary>
+		/// <param name="obj">追加する要素</param>
+		public void Add(AntLvItem[] obj)
+		{
+			lock (this.list)
+			{
+				this.list.AddRange(obj);
+			}
+
+			this.OnItemAdded(obj);
+		}
+
+		/// <summary>
+		/// 要素を指定して削除する
+		/// </summary>
+		/// <param name="obj">削除する要素</param>
+		public void Del(AntLvItem[] obj)
+		{
+			lock (this.list)
+			{
+				foreach (var item in obj)
+				{
+					this.list.Remove(item);
+				}
+			}
+
+			this.OnItemDeleted(obj);
+		}
+
+		/// <summary>
+		/// リストを空にします
+		/// </summary>
+		public void Clear()
+		{
+			lock (this.list)
+			{
+				this.list.Clear();
+			}
+
+			this.OnListCleared();
+		}
+
+		/// <summary>
+		/// 登録数を取得する
+		/// </summary>
+		public int Count()
+		{
+			lock (this.list)
+			{
+				return this.list.Count;
+			}
+		}
+
+		#endregion
+
+		#region コレクション操作用メソッド
+
+		/// <summary>
+		/// 要素を取得する（呼び出し時点の複製）
+		/// </summary>
+		public IEnumerable<AntLvItem> GetEnum()
+		{
+			lock (this.list)
+			{
+				return this.list.ToArray();
+			}
+		}
+
+		/// <summary>
+		/// [イベント] 要素を追加した時に発生するイベント
+		/// </summary>
+		public event EventHandler<AntLvListEventArgs> ItemAdded;
+		private void OnItemAdded(AntLvItem[] obj)
+		{
+			this.ItemAdded?.Invoke(this, new AntLvListEventArgs(obj));
+		}
+
+		/// <summary>
+		/// [イベント] 要素を削除した時に発生するイベント
+		/// </summary>
+		public event EventHandler<AntLvListEventArgs> ItemDeleted;
+		private void OnItemDeleted(AntLvItem[] obj)
+		{
+			this.ItemDeleted?.Invoke(this, new AntLvListEventArgs(obj));
+		}
+
+		/// <summary>
+		/// [イベント] オブジェクトが空になった時に発生するイベント
+		/// </summary>
+		public event EventHandler ListCleared;
+		private void OnListCleared()
+		{
+			this.ListCleared?.Invoke(this, EventArgs.Empty);
+		}
+
+		private List<AntLvItem> list = new List<AntLvItem>();
+
+		#endregion
+	}
+}
