@@ -29,11 +29,6 @@ namespace DTUCon.Src.Enum
 		ErrPopNet				= 0x21,
 		ErrPopAuth				= 0x22,
 
-		// メール送信
-		ErrSmtpSys				= 0x28,
-		ErrSmtpNet				= 0x29,
-		ErrSmtpAuth				= 0x2A,
-
 		// SGnet無線：無線区間
 		ErrSnetRadioNg			= 0x30,
 		ErrSnetRadioBusy		= 0x31,
@@ -86,9 +81,6 @@ namespace DTUCon.Src.Enum
 				case LogResult.ErrPopNet:			return("メール受信サーバーに接続できません");
 				case LogResult.ErrPopAuth:			return("メール受信サーバーの認証に失敗");
 
-				case LogResult.ErrSmtpSys:			return("メール送信処理のシステムエラー");
-				case LogResult.ErrSmtpNet:			return("メール送信サーバーに接続できません");
-				case LogResult.ErrSmtpAuth:			return("メール送信サーバーの認証に失敗");
 
 				case LogResult.ErrSnetRadioNg:		return("無線通信エラー");
 				case LogResult.ErrSnetRadioBusy:	return("無線通信ビジー");

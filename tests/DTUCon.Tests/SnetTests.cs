@@ -202,21 +202,23 @@ namespace DTUCon.Tests
 		[Fact]
 		public void TestHistory_KeepsAtMostMaxCountInModelAndView()
 		{
-			var history = new SnetTestHistory();
-			using ( var view = new LViewNetTestHistory() ) {
-				view.Init(history);
-				SnetTestItem first = null;
-				for ( int i = 0; i <= SnetTestHistory.MaxCount; i++ ) {
-					var item = new SnetTestItem() { Timestamp = DateTime.Now, TestCount = 10, ErrorRate = 10, RadioRoute = new[] { 0x5002 } };
-					first = first ?? item;
-					history.Add(item);
-				}
+			TestMain.Run(() => {
+				var history = new SnetTestHistory();
+				using ( var view = new LViewNetTestHistory() ) {
+					view.Init(history);
+					SnetTestItem first = null;
+					for ( int i = 0; i <= SnetTestHistory.MaxCount; i++ ) {
+						var item = new SnetTestItem() { Timestamp = DateTime.Now, TestCount = 10, ErrorRate = 10, RadioRoute = new[] { 0x5002 } };
+						first = first ?? item;
+						history.Add(item);
+					}
 
-				Assert.Equal(SnetTestHistory.MaxCount, history.Count());
-				Assert.DoesNotContain(first, history.GetEnum());
-				Assert.Equal(SnetTestHistory.MaxCount, view.Items.Count);
-				Assert.Equal("10.0%（1/10回）", view.Items[view.Items.Count - 1].SubItems[2].Text);
-			}
+					Assert.Equal(SnetTestHistory.MaxCount, history.Count());
+					Assert.DoesNotContain(first, history.GetEnum());
+					Assert.Equal(SnetTestHistory.MaxCount, view.Items.Count);
+					Assert.Equal("10.0%（1/10回）", view.Items[view.Items.Count - 1].SubItems[2].Text);
+				}
+			});
 		}
 	}
 }

@@ -34,11 +34,6 @@ namespace DTUCon.Src.IO.DtuIO
 
 	public static class SnetRetExt
 	{
-		public static bool IsDefined(int value)
-		{
-			return(System.Enum.IsDefined(typeof(SnetRet), value));
-		}
-
 		public static SnetRet GetEnum(int value)
 		{
 			return((SnetRet)value);
