@@ -50,6 +50,7 @@ namespace DTUCon.Tests
 		static string Done(Task<string> task)
 		{
 			PumpUntil(() => task.IsCompleted);
+			Assert.True(task.IsCompleted);
 			return task.Result;
 		}
 

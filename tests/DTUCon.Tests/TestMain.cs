@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -19,7 +21,8 @@ namespace DTUCon.Tests
 		static FormMain form;
 
 		/// <summary>
-		/// The main window, shown on first use; the port set before that stays set.
+		/// The main window on the top menu, shown on first use; the port set before that stays set.
+		/// IO that an earlier test started is let finish first, and what it shows is closed.
 		/// </summary>
 		public static FormMain Form
 		{
@@ -30,6 +33,19 @@ namespace DTUCon.Tests
 					form.Show();
 					Application.DoEvents();
 					Program.AppConfig.LastPortName = port;
+				}
+				using ( var closer = new System.Windows.Forms.Timer() { Interval = 100 } ) {
+					closer.Tick += (s, e) => {
+						foreach ( Form f in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible).ToArray() ) {
+							f.DialogResult = DialogResult.Cancel;
+						}
+					};
+					closer.Start();
+					var sw = Stopwatch.StartNew();
+					while ( (form.LoadingDlg.Visible || sw.ElapsedMilliseconds < 300) && sw.ElapsedMilliseconds < 10000 ) {
+						Application.DoEvents();
+						Thread.Sleep(10);
+					}
 				}
 				PageManager.Navigate(PageBuf.PageTopMenu);
 				return form;
@@ -42,6 +58,9 @@ namespace DTUCon.Tests
 		public static void Run(Action body)
 		{
 			if ( marshal == null ) {
+				// The test threads wait here on pool threads; more of them start at once so that the
+				// pages' Task.Run work does not queue behind them.
+				ThreadPool.SetMinThreads(32, 32);
 				var ready = new ManualResetEventSlim();
 				var ui = new Thread(() => {
 					marshal = new Control();

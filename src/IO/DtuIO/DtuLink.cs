@@ -94,8 +94,21 @@ namespace DTUCon.Src.IO.DtuIO
 
 		private string ReadAnswer(SerialPort port, Action<string> onLine)
 		{
+			var received = new List<byte>();
+			var buf = new byte[256];
 			while ( true ) {
-				string line = port.ReadLine().Trim('\r', '\n');
+				int end = received.IndexOf((byte)'\n');
+				if ( end < 0 ) {
+					// 1回の読込はReadTimeoutで打ち切られる。0バイトは相手が回線を閉じた時
+					int n = port.Read(buf, 0, buf.Length);
+					if ( n == 0 ) {
+						return "機器との接続が切れました。\r\n接続と通信ポート（" + PortName + "）を確認してください。";
+					}
+					received.AddRange(new ArraySegment<byte>(buf, 0, n));
+					continue;
+				}
+				string line = port.Encoding.GetString(received.ToArray(), 0, end).TrimEnd('\r');
+				received.RemoveRange(0, end + 1);
 				if ( line == "OK" ) {
 					return "";
 				}

@@ -11,14 +11,13 @@ namespace DTUCon.Src.Page.RmtMail
 	/// events, turns the add / edit / delete buttons into requests and keeps the buttons enabled
 	/// only when they apply (add stops at RmtTmSdParams.MaxCount).
 	/// </summary>
-	public class LViewInterval : ListView
+	public class LViewInterval : LViewRmtParams<RmtTmSdIntervalParam>
 	{
-		#region イベント
+		public LViewInterval() : base(4)
+		{
+		}
 
-		/// <summary>
-		/// [イベント] 追加ボタン押下
-		/// </summary>
-		public event EventHandler AddRequested;
+		#region イベント
 
 		/// <summary>
 		/// [イベント] 編集ボタン押下（選択中の行）
@@ -33,33 +32,6 @@ namespace DTUCon.Src.Page.RmtMail
 		#endregion
 
 		#region メソッド
-
-		public void SetAddButton(Button btn)
-		{
-			this.btnAdd = btn;
-			btn.Click += (s, e) => this.AddRequested?.Invoke(this, EventArgs.Empty);
-			this.RefreshButtons();
-		}
-
-		public void SetEditButton(Button btn)
-		{
-			this.btnEdit = btn;
-			btn.Click += (s, e) => this.RequestEdit();
-			this.RefreshButtons();
-		}
-
-		public void SetDelButton(Button btn)
-		{
-			this.btnDel = btn;
-			btn.Click += (s, e) =>
-			{
-				if (this.SelectedItems.Count > 0)
-				{
-					this.DelRequested?.Invoke(this, new LViewIntervalEventArgs(this.GetSelectedParams()));
-				}
-			};
-			this.RefreshButtons();
-		}
 
 		/// <summary>
 		/// [メソッド] 表示するリストを結び付ける（前のリストからは外れる）
@@ -76,15 +48,7 @@ namespace DTUCon.Src.Page.RmtMail
 			this.model.ItemAdded += this.Model_ItemAdded;
 			this.model.ItemDeleted += this.Model_ItemDeleted;
 			this.model.ListCleared += this.Model_ListCleared;
-
-			this.BeginUpdate();
-			this.ClearRows();
-			foreach (var item in model.GetEnum())
-			{
-				this.AddRow(item);
-			}
-			this.EndUpdate();
-			this.RefreshButtons();
+			this.ShowItems(model.GetEnum());
 		}
 
 		#endregion
@@ -93,57 +57,42 @@ namespace DTUCon.Src.Page.RmtMail
 
 		private void Model_ItemAdded(object sender, RmtMailIntervalEventArgs e)
 		{
-			foreach (var item in e.Params)
-			{
-				this.AddRow(item);
-			}
-			this.RefreshButtons();
+			this.AddItems(e.Params);
 		}
 
 		private void Model_ItemDeleted(object sender, RmtMailIntervalEventArgs e)
 		{
-			foreach (var item in e.Params)
+			this.DelItems(e.Params);
+		}
+
+		protected override void OnEditRequested(RmtTmSdIntervalParam[] items)
+		{
+			this.EditRequested?.Invoke(this, new LViewIntervalEventArgs(items));
+		}
+
+		protected override void OnDelRequested(RmtTmSdIntervalParam[] items)
+		{
+			this.DelRequested?.Invoke(this, new LViewIntervalEventArgs(items));
+		}
+
+		protected override void Follow(RmtTmSdIntervalParam item, bool on)
+		{
+			if (on)
 			{
-				foreach (ListViewItem row in this.Items)
-				{
-					if (row.Tag == item)
-					{
-						item.ItemUpdated -= this.Param_ItemUpdated;
-						this.Items.Remove(row);
-						break;
-					}
-				}
+				item.ItemUpdated += this.Param_ItemUpdated;
 			}
-			this.RefreshButtons();
-		}
-
-		private void Model_ListCleared(object sender, EventArgs e)
-		{
-			this.ClearRows();
-			this.RefreshButtons();
-		}
-
-		private void Param_ItemUpdated(object sender, EventArgs e)
-		{
-			foreach (ListViewItem row in this.Items)
+			else
 			{
-				if (row.Tag == sender)
-				{
-					this.SetRowText(row, (RmtTmSdIntervalParam)sender);
-				}
+				item.ItemUpdated -= this.Param_ItemUpdated;
 			}
 		}
 
-		private void AddRow(RmtTmSdIntervalParam item)
+		protected override bool IsFull
 		{
-			var row = new ListViewItem(new string[] { "", "", "", "" });
-			row.Tag = item;
-			this.SetRowText(row, item);
-			item.ItemUpdated += this.Param_ItemUpdated;
-			this.Items.Add(row);
+			get { return (this.model != null) && (this.model.Count() >= RmtMailInterval.RmtTmSdParams.MaxCount); }
 		}
 
-		private void SetRowText(ListViewItem row, RmtTmSdIntervalParam item)
+		protected override void SetRowText(ListViewItem row, RmtTmSdIntervalParam item)
 		{
 			row.SubItems[0].Text = item.Type.GetText();
 			row.SubItems[1].Text = item.SerialNum;
@@ -155,65 +104,7 @@ namespace DTUCon.Src.Page.RmtMail
 				: item.StartMode.GetText();
 		}
 
-		private void ClearRows()
-		{
-			foreach (ListViewItem row in this.Items)
-			{
-				((RmtTmSdIntervalParam)row.Tag).ItemUpdated -= this.Param_ItemUpdated;
-			}
-			this.Items.Clear();
-		}
-
-		private RmtTmSdIntervalParam[] GetSelectedParams()
-		{
-			var list = new RmtTmSdIntervalParam[this.SelectedItems.Count];
-			for (int i = 0; i < list.Length; i++)
-			{
-				list[i] = (RmtTmSdIntervalParam)this.SelectedItems[i].Tag;
-			}
-			return list;
-		}
-
-		private void RequestEdit()
-		{
-			if (this.SelectedItems.Count > 0)
-			{
-				this.EditRequested?.Invoke(this, new LViewIntervalEventArgs(this.GetSelectedParams()));
-			}
-		}
-
-		private void RefreshButtons()
-		{
-			if (this.btnAdd != null)
-			{
-				this.btnAdd.Enabled = (this.model == null) || (this.model.Count() < RmtMailInterval.RmtTmSdParams.MaxCount);
-			}
-			if (this.btnEdit != null)
-			{
-				this.btnEdit.Enabled = this.SelectedItems.Count > 0;
-			}
-			if (this.btnDel != null)
-			{
-				this.btnDel.Enabled = this.SelectedItems.Count > 0;
-			}
-		}
-
-		protected override void OnSelectedIndexChanged(EventArgs e)
-		{
-			base.OnSelectedIndexChanged(e);
-			this.RefreshButtons();
-		}
-
-		protected override void OnDoubleClick(EventArgs e)
-		{
-			base.OnDoubleClick(e);
-			this.RequestEdit();
-		}
-
 		private RmtMailInterval.RmtTmSdParams model;
-		private Button btnAdd;
-		private Button btnEdit;
-		private Button btnDel;
 
 		#endregion
 	}

@@ -10,14 +10,13 @@ namespace DTUCon.Src.Page.RmtMail
 	/// events, turns the add / edit / delete buttons into requests and keeps the buttons enabled
 	/// only when they apply (add stops at RmtParams.MaxCount).
 	/// </summary>
-	public class LViewRollBack : ListView
+	public class LViewRollBack : LViewRmtParams<RmtTmSdRollBackParam>
 	{
-		#region イベント
+		public LViewRollBack() : base(3)
+		{
+		}
 
-		/// <summary>
-		/// [イベント] 追加ボタン押下
-		/// </summary>
-		public event EventHandler AddRequested;
+		#region イベント
 
 		/// <summary>
 		/// [イベント] 編集ボタン押下（選択中の行）
@@ -32,33 +31,6 @@ namespace DTUCon.Src.Page.RmtMail
 		#endregion
 
 		#region メソッド
-
-		public void SetAddButton(Button btn)
-		{
-			this.btnAdd = btn;
-			btn.Click += (s, e) => this.AddRequested?.Invoke(this, EventArgs.Empty);
-			this.RefreshButtons();
-		}
-
-		public void SetEditButton(Button btn)
-		{
-			this.btnEdit = btn;
-			btn.Click += (s, e) => this.RequestEdit();
-			this.RefreshButtons();
-		}
-
-		public void SetDelButton(Button btn)
-		{
-			this.btnDel = btn;
-			btn.Click += (s, e) =>
-			{
-				if (this.SelectedItems.Count > 0)
-				{
-					this.DelRequested?.Invoke(this, new LViewRollBackEventArgs(this.GetSelectedParams()));
-				}
-			};
-			this.RefreshButtons();
-		}
 
 		/// <summary>
 		/// [メソッド] 表示するリストを結び付ける（前のリストからは外れる）
@@ -75,15 +47,7 @@ namespace DTUCon.Src.Page.RmtMail
 			this.model.ItemAdded += this.Model_ItemAdded;
 			this.model.ItemDeleted += this.Model_ItemDeleted;
 			this.model.ListCleared += this.Model_ListCleared;
-
-			this.BeginUpdate();
-			this.ClearRows();
-			foreach (var item in model.GetEnum())
-			{
-				this.AddRow(item);
-			}
-			this.EndUpdate();
-			this.RefreshButtons();
+			this.ShowItems(model.GetEnum());
 		}
 
 		#endregion
@@ -92,122 +56,49 @@ namespace DTUCon.Src.Page.RmtMail
 
 		private void Model_ItemAdded(object sender, RmtMailRollBackEventArgs e)
 		{
-			foreach (var item in e.Params)
-			{
-				this.AddRow(item);
-			}
-			this.RefreshButtons();
+			this.AddItems(e.Params);
 		}
 
 		private void Model_ItemDeleted(object sender, RmtMailRollBackEventArgs e)
 		{
-			foreach (var item in e.Params)
+			this.DelItems(e.Params);
+		}
+
+		protected override void OnEditRequested(RmtTmSdRollBackParam[] items)
+		{
+			this.EditRequested?.Invoke(this, new LViewRollBackEventArgs(items));
+		}
+
+		protected override void OnDelRequested(RmtTmSdRollBackParam[] items)
+		{
+			this.DelRequested?.Invoke(this, new LViewRollBackEventArgs(items));
+		}
+
+		protected override void Follow(RmtTmSdRollBackParam item, bool on)
+		{
+			if (on)
 			{
-				foreach (ListViewItem row in this.Items)
-				{
-					if (row.Tag == item)
-					{
-						item.ItemUpdated -= this.Param_ItemUpdated;
-						this.Items.Remove(row);
-						break;
-					}
-				}
+				item.ItemUpdated += this.Param_ItemUpdated;
 			}
-			this.RefreshButtons();
-		}
-
-		private void Model_ListCleared(object sender, EventArgs e)
-		{
-			this.ClearRows();
-			this.RefreshButtons();
-		}
-
-		private void Param_ItemUpdated(object sender, EventArgs e)
-		{
-			foreach (ListViewItem row in this.Items)
+			else
 			{
-				if (row.Tag == sender)
-				{
-					this.SetRowText(row, (RmtTmSdRollBackParam)sender);
-				}
+				item.ItemUpdated -= this.Param_ItemUpdated;
 			}
 		}
 
-		private void AddRow(RmtTmSdRollBackParam item)
+		protected override bool IsFull
 		{
-			var row = new ListViewItem(new string[] { "", "", "" });
-			row.Tag = item;
-			this.SetRowText(row, item);
-			item.ItemUpdated += this.Param_ItemUpdated;
-			this.Items.Add(row);
+			get { return (this.model != null) && (this.model.Count() >= RmtMailRollBack.RmtParams.MaxCount); }
 		}
 
-		private void SetRowText(ListViewItem row, RmtTmSdRollBackParam item)
+		protected override void SetRowText(ListViewItem row, RmtTmSdRollBackParam item)
 		{
 			row.SubItems[0].Text = item.SerialNum.ToString();
 			row.SubItems[1].Text = item.ValueA.ToString();
 			row.SubItems[2].Text = item.ValueB.ToString();
 		}
 
-		private void ClearRows()
-		{
-			foreach (ListViewItem row in this.Items)
-			{
-				((RmtTmSdRollBackParam)row.Tag).ItemUpdated -= this.Param_ItemUpdated;
-			}
-			this.Items.Clear();
-		}
-
-		private RmtTmSdRollBackParam[] GetSelectedParams()
-		{
-			var list = new RmtTmSdRollBackParam[this.SelectedItems.Count];
-			for (int i = 0; i < list.Length; i++)
-			{
-				list[i] = (RmtTmSdRollBackParam)this.SelectedItems[i].Tag;
-			}
-			return list;
-		}
-
-		private void RequestEdit()
-		{
-			if (this.SelectedItems.Count > 0)
-			{
-				this.EditRequested?.Invoke(this, new LViewRollBackEventArgs(this.GetSelectedParams()));
-			}
-		}
-
-		private void RefreshButtons()
-		{
-			if (this.btnAdd != null)
-			{
-				this.btnAdd.Enabled = (this.model == null) || (this.model.Count() < RmtMailRollBack.RmtParams.MaxCount);
-			}
-			if (this.btnEdit != null)
-			{
-				this.btnEdit.Enabled = this.SelectedItems.Count > 0;
-			}
-			if (this.btnDel != null)
-			{
-				this.btnDel.Enabled = this.SelectedItems.Count > 0;
-			}
-		}
-
-		protected override void OnSelectedIndexChanged(EventArgs e)
-		{
-			base.OnSelectedIndexChanged(e);
-			this.RefreshButtons();
-		}
-
-		protected override void OnDoubleClick(EventArgs e)
-		{
-			base.OnDoubleClick(e);
-			this.RequestEdit();
-		}
-
 		private RmtMailRollBack.RmtParams model;
-		private Button btnAdd;
-		private Button btnEdit;
-		private Button btnDel;
 
 		#endregion
 	}
