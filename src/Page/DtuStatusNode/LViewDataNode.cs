@@ -24,11 +24,8 @@ namespace DTUCon.Src.Page.DtuStatusNode
     /// DataNodeListのイベントに従って行を増減し、DataNode.ItemUpdatedで行を書き直す。
     /// リストのイベントはワーカースレッドから来ることがあるので、UIスレッドに移して処理する。
     /// </summary>
-    public class LViewDataNode : ListView
+    public class LViewDataNode : LViewNodes<DataNode>
     {
-        private Button btnDel;
-        private Button btnEdit;
-
         /// <summary>
         /// [イベント] 選択された子機の編集要求
         /// </summary>
@@ -39,25 +36,8 @@ namespace DTUCon.Src.Page.DtuStatusNode
         /// </summary>
         public event EventHandler<LViewDataNodeEventArgs> DelRequested;
 
-        public LViewDataNode()
+        public LViewDataNode() : base(4)
         {
-            SelectedIndexChanged += (s, e) => UpdateButtons();
-            DoubleClick += (s, e) => RequestEdit();
-            KeyDown += LViewDataNode_KeyDown;
-        }
-
-        public void SetDelButton(Button btn)
-        {
-            btnDel = btn;
-            btnDel.Click += (s, e) => RequestDel();
-            UpdateButtons();
-        }
-
-        public void SetEditButton(Button btn)
-        {
-            btnEdit = btn;
-            btnEdit.Click += (s, e) => RequestEdit();
-            UpdateButtons();
         }
 
         public void Init(DataNodeList list)
@@ -68,141 +48,39 @@ namespace DTUCon.Src.Page.DtuStatusNode
             AddRows(list.GetArray());
         }
 
-        /// <summary>
-        /// 先頭行を選択する（行がなければ選択なし）
-        /// </summary>
-        public void SelectTopItem()
-        {
-            SelectedItems.Clear();
-            if (Items.Count > 0)
-            {
-                Items[0].Selected = true;
-                Items[0].Focused = true;
-                Items[0].EnsureVisible();
-            }
-            UpdateButtons();
-        }
-
-        private DataNode[] SelectedNodes()
-        {
-            return SelectedItems.Cast<ListViewItem>().Select(x => (DataNode)x.Tag).ToArray();
-        }
-
-        private void RequestEdit()
-        {
-            var nodes = SelectedNodes();
-            if (nodes.Length > 0)
-            {
-                EditRequested?.Invoke(this, new LViewDataNodeEventArgs(nodes));
-            }
-        }
-
-        private void RequestDel()
-        {
-            var nodes = SelectedNodes();
-            if (nodes.Length > 0)
-            {
-                DelRequested?.Invoke(this, new LViewDataNodeEventArgs(nodes));
-            }
-        }
-
-        private void LViewDataNode_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Delete)
-            {
-                RequestDel();
-            }
-            else if (e.KeyCode == Keys.Enter)
-            {
-                RequestEdit();
-            }
-        }
-
-        private void UpdateButtons()
-        {
-            bool selected = SelectedItems.Count > 0;
-            if (btnDel != null)
-            {
-                btnDel.Enabled = selected;
-            }
-            if (btnEdit != null)
-            {
-                btnEdit.Enabled = selected;
-            }
-        }
-
         private void List_ItemAdded(object sender, DataNodeListEventArgs e)
         {
-            if (InvokeRequired)
-            {
-                Invoke(new MethodInvoker(() => List_ItemAdded(sender, e)));
-                return;
-            }
             AddRows(e.DataNodes);
         }
 
         private void List_ItemDeleted(object sender, DataNodeListEventArgs e)
         {
-            if (InvokeRequired)
-            {
-                Invoke(new MethodInvoker(() => List_ItemDeleted(sender, e)));
-                return;
-            }
-            foreach (var row in Items.Cast<ListViewItem>().Where(x => e.DataNodes.Contains((DataNode)x.Tag)).ToArray())
-            {
-                ((DataNode)row.Tag).ItemUpdated -= Node_ItemUpdated;
-                Items.Remove(row);
-            }
-            UpdateButtons();
+            DelRows(e.DataNodes);
         }
 
-        private void List_ListCleared(object sender, EventArgs e)
+        protected override void OnEditRequested(DataNode[] nodes)
         {
-            if (InvokeRequired)
-            {
-                Invoke(new MethodInvoker(() => List_ListCleared(sender, e)));
-                return;
-            }
-            foreach (ListViewItem row in Items)
-            {
-                ((DataNode)row.Tag).ItemUpdated -= Node_ItemUpdated;
-            }
-            Items.Clear();
-            UpdateButtons();
+            EditRequested?.Invoke(this, new LViewDataNodeEventArgs(nodes));
         }
 
-        private void Node_ItemUpdated(object sender, EventArgs e)
+        protected override void OnDelRequested(DataNode[] nodes)
         {
-            if (InvokeRequired)
-            {
-                Invoke(new MethodInvoker(() => Node_ItemUpdated(sender, e)));
-                return;
-            }
-            foreach (ListViewItem row in Items)
-            {
-                if (row.Tag == sender)
-                {
-                    SetRowText(row);
-                }
-            }
+            DelRequested?.Invoke(this, new LViewDataNodeEventArgs(nodes));
         }
 
-        private void AddRows(DataNode[] nodes)
+        protected override void Follow(DataNode node, bool on)
         {
-            BeginUpdate();
-            foreach (var node in nodes)
+            if (on)
             {
-                var row = new ListViewItem(new string[4]);
-                row.Tag = node;
-                SetRowText(row);
                 node.ItemUpdated += Node_ItemUpdated;
-                Items.Add(row);
             }
-            EndUpdate();
-            UpdateButtons();
+            else
+            {
+                node.ItemUpdated -= Node_ItemUpdated;
+            }
         }
 
-        private static void SetRowText(ListViewItem row)
+        protected override void SetRowText(ListViewItem row)
         {
             var node = (DataNode)row.Tag;
             row.SubItems[0].Text = node.Product.GetText();

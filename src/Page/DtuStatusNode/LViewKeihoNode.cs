@@ -25,11 +25,8 @@ namespace DTUCon.Src.Page.DtuStatusNode
     /// 列はページのデザイナーが作る。KeihoNodeListのイベントに従って行を増減し、
     /// KeihoNode.ItemUpdatedで行を書き直す。リストのイベントはUIスレッドに移して処理する。
     /// </summary>
-    public class LViewKeihoNode : ListView
+    public class LViewKeihoNode : LViewNodes<KeihoNode>
     {
-        private Button btnDel;
-        private Button btnEdit;
-
         /// <summary>
         /// [イベント] 選択された子機の編集要求
         /// </summary>
@@ -40,25 +37,8 @@ namespace DTUCon.Src.Page.DtuStatusNode
         /// </summary>
         public event EventHandler<LViewKeihoNodeEventArgs> DelRequested;
 
-        public LViewKeihoNode()
+        public LViewKeihoNode() : base(6)
         {
-            SelectedIndexChanged += (s, e) => UpdateButtons();
-            DoubleClick += (s, e) => RequestEdit();
-            KeyDown += LViewKeihoNode_KeyDown;
-        }
-
-        public void SetDelButton(Button btn)
-        {
-            btnDel = btn;
-            btnDel.Click += (s, e) => RequestDel();
-            UpdateButtons();
-        }
-
-        public void SetEditButton(Button btn)
-        {
-            btnEdit = btn;
-            btnEdit.Click += (s, e) => RequestEdit();
-            UpdateButtons();
         }
 
         public void Init(KeihoNodeList list)
@@ -79,141 +59,39 @@ namespace DTUCon.Src.Page.DtuStatusNode
             ListViewItemSorter = null;
         }
 
-        /// <summary>
-        /// 先頭行を選択する（行がなければ選択なし）
-        /// </summary>
-        public void SelectTopItem()
-        {
-            SelectedItems.Clear();
-            if (Items.Count > 0)
-            {
-                Items[0].Selected = true;
-                Items[0].Focused = true;
-                Items[0].EnsureVisible();
-            }
-            UpdateButtons();
-        }
-
-        private KeihoNode[] SelectedNodes()
-        {
-            return SelectedItems.Cast<ListViewItem>().Select(x => (KeihoNode)x.Tag).ToArray();
-        }
-
-        private void RequestEdit()
-        {
-            var nodes = SelectedNodes();
-            if (nodes.Length > 0)
-            {
-                EditRequested?.Invoke(this, new LViewKeihoNodeEventArgs(nodes));
-            }
-        }
-
-        private void RequestDel()
-        {
-            var nodes = SelectedNodes();
-            if (nodes.Length > 0)
-            {
-                DelRequested?.Invoke(this, new LViewKeihoNodeEventArgs(nodes));
-            }
-        }
-
-        private void LViewKeihoNode_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Delete)
-            {
-                RequestDel();
-            }
-            else if (e.KeyCode == Keys.Enter)
-            {
-                RequestEdit();
-            }
-        }
-
-        private void UpdateButtons()
-        {
-            bool selected = SelectedItems.Count > 0;
-            if (btnDel != null)
-            {
-                btnDel.Enabled = selected;
-            }
-            if (btnEdit != null)
-            {
-                btnEdit.Enabled = selected;
-            }
-        }
-
         private void List_ItemAdded(object sender, KeihoNodeListEventArgs e)
         {
-            if (InvokeRequired)
-            {
-                Invoke(new MethodInvoker(() => List_ItemAdded(sender, e)));
-                return;
-            }
             AddRows(e.KeihoNodes);
         }
 
         private void List_ItemDeleted(object sender, KeihoNodeListEventArgs e)
         {
-            if (InvokeRequired)
-            {
-                Invoke(new MethodInvoker(() => List_ItemDeleted(sender, e)));
-                return;
-            }
-            foreach (var row in Items.Cast<ListViewItem>().Where(x => e.KeihoNodes.Contains((KeihoNode)x.Tag)).ToArray())
-            {
-                ((KeihoNode)row.Tag).ItemUpdated -= Node_ItemUpdated;
-                Items.Remove(row);
-            }
-            UpdateButtons();
+            DelRows(e.KeihoNodes);
         }
 
-        private void List_ListCleared(object sender, EventArgs e)
+        protected override void OnEditRequested(KeihoNode[] nodes)
         {
-            if (InvokeRequired)
-            {
-                Invoke(new MethodInvoker(() => List_ListCleared(sender, e)));
-                return;
-            }
-            foreach (ListViewItem row in Items)
-            {
-                ((KeihoNode)row.Tag).ItemUpdated -= Node_ItemUpdated;
-            }
-            Items.Clear();
-            UpdateButtons();
+            EditRequested?.Invoke(this, new LViewKeihoNodeEventArgs(nodes));
         }
 
-        private void Node_ItemUpdated(object sender, EventArgs e)
+        protected override void OnDelRequested(KeihoNode[] nodes)
         {
-            if (InvokeRequired)
-            {
-                Invoke(new MethodInvoker(() => Node_ItemUpdated(sender, e)));
-                return;
-            }
-            foreach (ListViewItem row in Items)
-            {
-                if (row.Tag == sender)
-                {
-                    SetRowText(row);
-                }
-            }
+            DelRequested?.Invoke(this, new LViewKeihoNodeEventArgs(nodes));
         }
 
-        private void AddRows(KeihoNode[] nodes)
+        protected override void Follow(KeihoNode node, bool on)
         {
-            BeginUpdate();
-            foreach (var node in nodes)
+            if (on)
             {
-                var row = new ListViewItem(new string[6]);
-                row.Tag = node;
-                SetRowText(row);
                 node.ItemUpdated += Node_ItemUpdated;
-                Items.Add(row);
             }
-            EndUpdate();
-            UpdateButtons();
+            else
+            {
+                node.ItemUpdated -= Node_ItemUpdated;
+            }
         }
 
-        private static void SetRowText(ListViewItem row)
+        protected override void SetRowText(ListViewItem row)
         {
             var node = (KeihoNode)row.Tag;
             row.SubItems[0].Text = node.Product.GetText();
