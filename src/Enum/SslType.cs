@@ -20,11 +20,6 @@ namespace DTUCon.Src.Enum
 
 	public static class SslTypeExt
 	{
-		public static bool IsDefined(int value)
-		{
-			return(System.Enum.IsDefined(typeof(SslType), value));
-		}
-
 		public static SslType GetEnum(int value)
 		{
 			return((SslType)value);

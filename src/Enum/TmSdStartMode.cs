@@ -19,11 +19,6 @@ namespace DTUCon.Src.Enum
 
 	public static class TmSdStartModeExt
 	{
-		public static bool IsDefined(int value)
-		{
-			return(System.Enum.IsDefined(typeof(TmSdStartMode), value));
-		}
-
 		public static TmSdStartMode GetEnum(int value)
 		{
 			return((TmSdStartMode)value);

@@ -19,11 +19,6 @@ namespace DTUCon.Src.Enum
 
 	public static class TmSdTypeExt
 	{
-		public static bool IsDefined(int value)
-		{
-			return(System.Enum.IsDefined(typeof(TmSdType), value));
-		}
-
 		public static TmSdType GetEnum(int value)
 		{
 			return((TmSdType)value);

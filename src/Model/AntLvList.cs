@@ -32,62 +32,12 @@ namespace DTUCon.Src.Model
 		/// <param name="obj">追加する要素</param>
 		public void Add(AntLvItem obj)
 		{
-			this.Add(new AntLvItem[1] { obj });
-		}
-
-		/// <summary>
-		/// 要素をまとめて追加する（イベントは1回）
-		/// </summary>
-		/// <param name="obj">追加する要素</param>
-		public void Add(AntLvItem[] obj)
-		{
 			lock (this.list)
 			{
-				this.list.AddRange(obj);
+				this.list.Add(obj);
 			}
 
-			this.OnItemAdded(obj);
-		}
-
-		/// <summary>
-		/// 要素を指定して削除する
-		/// </summary>
-		/// <param name="obj">削除する要素</param>
-		public void Del(AntLvItem[] obj)
-		{
-			lock (this.list)
-			{
-				foreach (var item in obj)
-				{
-					this.list.Remove(item);
-				}
-			}
-
-			this.OnItemDeleted(obj);
-		}
-
-		/// <summary>
-		/// リストを空にします
-		/// </summary>
-		public void Clear()
-		{
-			lock (this.list)
-			{
-				this.list.Clear();
-			}
-
-			this.OnListCleared();
-		}
-
-		/// <summary>
-		/// 登録数を取得する
-		/// </summary>
-		public int Count()
-		{
-			lock (this.list)
-			{
-				return this.list.Count;
-			}
+			this.OnItemAdded(new AntLvItem[1] { obj });
 		}
 
 		#endregion
@@ -112,24 +62,6 @@ namespace DTUCon.Src.Model
 		private void OnItemAdded(AntLvItem[] obj)
 		{
 			this.ItemAdded?.Invoke(this, new AntLvListEventArgs(obj));
-		}
-
-		/// <summary>
-		/// [イベント] 要素を削除した時に発生するイベント
-		/// </summary>
-		public event EventHandler<AntLvListEventArgs> ItemDeleted;
-		private void OnItemDeleted(AntLvItem[] obj)
-		{
-			this.ItemDeleted?.Invoke(this, new AntLvListEventArgs(obj));
-		}
-
-		/// <summary>
-		/// [イベント] オブジェクトが空になった時に発生するイベント
-		/// </summary>
-		public event EventHandler ListCleared;
-		private void OnListCleared()
-		{
-			this.ListCleared?.Invoke(this, EventArgs.Empty);
 		}
 
 		private List<AntLvItem> list = new List<AntLvItem>();

@@ -7,8 +7,8 @@ namespace DTUCon.Src.Model
 	/// DTUに登録された警報・中継子機の一覧
 	/// </summary>
 	/// <remarks>
-	/// The reader fills the list from its worker thread, so every access is locked, GetEnum and
-	/// GetArray hand out a snapshot and events are raised outside the lock on the caller's thread.
+	/// The reader fills the list from its worker thread, so every access is locked, GetArray
+	/// hands out a snapshot and events are raised outside the lock on the caller's thread.
 	/// </remarks>
 	public class KeihoNodeList
 	{
@@ -27,20 +27,6 @@ namespace DTUCon.Src.Model
 		#region 単項目の操作用メソッド
 
 		/// <summary>
-		/// 要素を追加する
-		/// </summary>
-		/// <param name="obj">追加する要素</param>
-		public void Add(KeihoNode obj)
-		{
-			lock (this.list)
-			{
-				this.list.Add(obj);
-			}
-
-			this.OnItemAdded(new KeihoNode[1] { obj });
-		}
-
-		/// <summary>
 		/// 要素を指定して削除する
 		/// </summary>
 		/// <param name="obj">削除する要素</param>
@@ -55,19 +41,6 @@ namespace DTUCon.Src.Model
 			}
 
 			this.OnItemDeleted(obj);
-		}
-
-		/// <summary>
-		/// リストを空にします
-		/// </summary>
-		public void Clear()
-		{
-			lock (this.list)
-			{
-				this.list.Clear();
-			}
-
-			this.OnListCleared();
 		}
 
 		/// <summary>
@@ -99,14 +72,6 @@ namespace DTUCon.Src.Model
 
 			this.OnListCleared();
 			this.OnItemAdded(obj);
-		}
-
-		/// <summary>
-		/// 要素を取得する（呼び出し時点の複製）
-		/// </summary>
-		public IEnumerable<KeihoNode> GetEnum()
-		{
-			return this.GetArray();
 		}
 
 		/// <summary>

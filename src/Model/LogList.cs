@@ -7,8 +7,8 @@ namespace DTUCon.Src.Model
 	/// DTUから読み出したログの一覧
 	/// </summary>
 	/// <remarks>
-	/// The reader fills the list from its worker thread, so every access is locked, GetEnum hands
-	/// out a snapshot and events are raised outside the lock on the caller's thread.
+	/// The reader fills the list from its worker thread, so every access is locked and events are
+	/// raised outside the lock on the caller's thread.
 	/// </remarks>
 	public class LogList
 	{
@@ -27,15 +27,6 @@ namespace DTUCon.Src.Model
 		#region 単項目の操作用メソッド
 
 		/// <summary>
-		/// 要素を追加する
-		/// </summary>
-		/// <param name="obj">追加する要素</param>
-		public void Add(Log obj)
-		{
-			this.Add(new Log[1] { obj });
-		}
-
-		/// <summary>
 		/// 要素をまとめて追加する（イベントは1回）
 		/// </summary>
 		/// <param name="obj">追加する要素</param>
@@ -47,23 +38,6 @@ namespace DTUCon.Src.Model
 			}
 
 			this.OnItemAdded(obj);
-		}
-
-		/// <summary>
-		/// 要素を指定して削除する
-		/// </summary>
-		/// <param name="obj">削除する要素</param>
-		public void Del(Log[] obj)
-		{
-			lock (this.list)
-			{
-				foreach (var item in obj)
-				{
-					this.list.Remove(item);
-				}
-			}
-
-			this.OnItemDeleted(obj);
 		}
 
 		/// <summary>
@@ -79,31 +53,9 @@ namespace DTUCon.Src.Model
 			this.OnListCleared();
 		}
 
-		/// <summary>
-		/// 登録数を取得する
-		/// </summary>
-		public int Count()
-		{
-			lock (this.list)
-			{
-				return this.list.Count;
-			}
-		}
-
 		#endregion
 
 		#region コレクション操作用メソッド
-
-		/// <summary>
-		/// 要素を取得する（呼び出し時点の複製）
-		/// </summary>
-		public IEnumerable<Log> GetEnum()
-		{
-			lock (this.list)
-			{
-				return this.list.ToArray();
-			}
-		}
 
 		/// <summary>
 		/// [イベント] 要素を追加した時に発生するイベント
@@ -112,15 +64,6 @@ namespace DTUCon.Src.Model
 		private void OnItemAdded(Log[] obj)
 		{
 			this.ItemAdded?.Invoke(this, new LogListEventArgs(obj));
-		}
-
-		/// <summary>
-		/// [イベント] 要素を削除した時に発生するイベント
-		/// </summary>
-		public event EventHandler<LogListEventArgs> ItemDeleted;
-		private void OnItemDeleted(Log[] obj)
-		{
-			this.ItemDeleted?.Invoke(this, new LogListEventArgs(obj));
 		}
 
 		/// <summary>

@@ -64,14 +64,6 @@ namespace DTUCon.Src.Model
 			this.OnListCleared();
 		}
 
-		/// <summary>
-		/// 登録数を取得する
-		/// </summary>
-		public int Count()
-		{
-			return this.list.Count;
-		}
-
 		#endregion
 
 		#region コレクション操作用メソッド

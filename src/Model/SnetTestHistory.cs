@@ -69,24 +69,6 @@ namespace DTUCon.Src.Model
             this.OnItemDeleted(obj);
         }
 
-        /// <summary>
-        /// リストを空にします
-        /// </summary>
-        public void Clear()
-        {
-            this.list.Clear();
-
-            this.OnListCleared();
-        }
-
-        /// <summary>
-        /// 登録数を取得する
-        /// </summary>
-        public int Count()
-        {
-            return this.list.Count;
-        }
-
         #endregion
 
         #region コレクション操作用メソッド
@@ -115,15 +97,6 @@ namespace DTUCon.Src.Model
         private void OnItemDeleted(SnetTestItem[] obj)
         {
             this.ItemDeleted?.Invoke(this, new SnetTestHistoryEventArgs(obj));
-        }
-
-        /// <summary>
-        /// [イベント] オブジェクトが空になった時に発生するイベント
-        /// </summary>
-        public event EventHandler ListCleared;
-        private void OnListCleared()
-        {
-            this.ListCleared?.Invoke(this, EventArgs.Empty);
         }
 
         private List<SnetTestItem> list = new List<SnetTestItem>();

@@ -43,17 +43,6 @@ namespace DTUCon.Src.Model
             this.ItemAdded?.Invoke(obj, EventArgs.Empty);
         }
 
-        /// <summary>
-        /// 登録数を取得する
-        /// </summary>
-        public int Count()
-        {
-            lock (this.list)
-            {
-                return this.list.Count;
-            }
-        }
-
         #endregion
 
         #region コレクション操作用メソッド

@@ -61,8 +61,6 @@ namespace DTUCon.Src.Model
                 body.ItemAdded -= this.Body_ItemAdded;
                 body.ItemUpdated -= this.Body_ItemUpdated;
             }
-
-            this.ListCleared?.Invoke(this, EventArgs.Empty);
         }
 
         #endregion
@@ -89,11 +87,6 @@ namespace DTUCon.Src.Model
         /// [イベント] 要素が更新された時に発生するイベント
         /// </summary>
         public event EventHandler ItemUpdated;
-
-        /// <summary>
-        /// [イベント] オブジェクトが空になった時に発生するイベント
-        /// </summary>
-        public event EventHandler ListCleared;
 
         private void Body_ItemAdded(object sender, EventArgs e)
         {

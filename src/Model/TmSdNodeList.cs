@@ -7,9 +7,9 @@ namespace DTUCon.Src.Model
 	/// DTUに登録されたデータロガーの一覧
 	/// </summary>
 	/// <remarks>
-	/// TmSdNodeListEventArgs carries one node, so ItemAdded and ItemDeleted are raised once per
-	/// node. The reader fills the list from its worker thread, so every access is locked, GetEnum
-	/// hands out a snapshot and events are raised outside the lock on the caller's thread.
+	/// TmSdNodeListEventArgs carries one node, so ItemAdded is raised once per node. The reader
+	/// fills the list from its worker thread, so every access is locked, GetEnum hands out a
+	/// snapshot and events are raised outside the lock on the caller's thread.
 	/// </remarks>
 	public class TmSdNodeList
 	{
@@ -21,68 +21,6 @@ namespace DTUCon.Src.Model
 		public TmSdNodeList()
 		{
 
-		}
-
-		#endregion
-
-		#region 単項目の操作用メソッド
-
-		/// <summary>
-		/// 要素を追加する
-		/// </summary>
-		/// <param name="obj">追加する要素</param>
-		public void Add(TmSdNode obj)
-		{
-			lock (this.list)
-			{
-				this.list.Add(obj);
-			}
-
-			this.OnItemAdded(obj);
-		}
-
-		/// <summary>
-		/// 要素を指定して削除する
-		/// </summary>
-		/// <param name="obj">削除する要素</param>
-		public void Del(TmSdNode[] obj)
-		{
-			lock (this.list)
-			{
-				foreach (var item in obj)
-				{
-					this.list.Remove(item);
-				}
-			}
-
-			foreach (var item in obj)
-			{
-				this.OnItemDeleted(item);
-			}
-		}
-
-		/// <summary>
-		/// リストを空にします
-		/// </summary>
-		public void Clear()
-		{
-			lock (this.list)
-			{
-				this.list.Clear();
-			}
-
-			this.OnListCleared();
-		}
-
-		/// <summary>
-		/// 登録数を取得する
-		/// </summary>
-		public int Count()
-		{
-			lock (this.list)
-			{
-				return this.list.Count;
-			}
 		}
 
 		#endregion
@@ -126,15 +64,6 @@ namespace DTUCon.Src.Model
 		private void OnItemAdded(TmSdNode obj)
 		{
 			this.ItemAdded?.Invoke(this, new TmSdNodeListEventArgs(obj));
-		}
-
-		/// <summary>
-		/// [イベント] 要素を削除した時に発生するイベント
-		/// </summary>
-		public event EventHandler<TmSdNodeListEventArgs> ItemDeleted;
-		private void OnItemDeleted(TmSdNode obj)
-		{
-			this.ItemDeleted?.Invoke(this, new TmSdNodeListEventArgs(obj));
 		}
 
 		/// <summary>

@@ -154,7 +154,7 @@ namespace DTUCon.Tests
 				Assert.Equal(before, list.GetArray());
 
 				Program.AppConfig.LastPortName = "/tmp/noSuchDtuPort";
-				Assert.NotEqual("", reader.Read());
+				Assert.Contains("/tmp/noSuchDtuPort", reader.Read());
 				Assert.Equal(before, list.GetArray());
 			}
 		}

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Windows.Forms;
 
 using DTUCon.Src;
@@ -49,27 +50,15 @@ namespace DTUCon.Tests
 						Application.DoEvents();
 					}
 
-					Log[] logs = new System.Collections.Generic.List<Log>(Program.LogList.GetEnum()).ToArray();
+					Log[] logs = list.Items.Cast<ListViewItem>().Select(x => (Log)x.Tag).ToArray();
 					Assert.Equal(2, logs.Length);
 					Assert.Equal(LogEvent.SysBoot, logs[0].Event);
 					Assert.Equal(LogEvent.ActOff, logs[1].Event);
-					Assert.Equal(2, list.Items.Count);
 					Assert.Equal(logs[0].Name, list.Items[0].SubItems[1].Text);
 					Assert.Equal(logs[0].Detail, page.Controls.Find("txtDetail", true)[0].Text);
 					Assert.Equal(0x1234, Program.DtuSerialNum);
 				}
 			});
-		}
-
-		[Fact]
-		public void WrongPort_GivesErrorText()
-		{
-			Program.AppConfig.LastPortName = "/tmp/noSuchDtuPort";
-			var reader = new DtuStatusReader();
-
-			string err = reader.Read();
-
-			Assert.Contains("/tmp/noSuchDtuPort", err);
 		}
 	}
 }

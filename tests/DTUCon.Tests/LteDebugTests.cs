@@ -90,10 +90,10 @@ namespace DTUCon.Tests
 					FormMain form = ShowTop();
 					Program.AppConfig.LastPortName = dtu.PortName;
 					Click(PageBuf.PageTopMenu, "btnNetworkLte");
-					int before = Program.AntLvList.Count();
+					int before = Program.AntLvList.GetEnum().Count();
 
 					Click(PageBuf.PageNetworkLteSelect, "btnAntCheck");
-					PumpUntil(() => Program.AntLvList.Count() > before && !form.LoadingDlg.Visible);
+					PumpUntil(() => Program.AntLvList.GetEnum().Count() > before && !form.LoadingDlg.Visible);
 
 					AntLvItem item = Program.AntLvList.GetEnum().Last();
 					Assert.Equal(4, item.AntLv);
@@ -138,6 +138,31 @@ namespace DTUCon.Tests
 					Assert.Equal("", reader.Clear());
 					Assert.Equal("", reader.Read());
 					Assert.Empty(read);
+				}
+			});
+		}
+
+		[Fact]
+		public void PageDtu_WritesSerial_NextReadShowsIt()
+		{
+			TestMain.Run(() => {
+				using ( var dtu = new StandIn("dtu.py", "{\"serial\": 4660}") ) {
+					FormMain form = ShowTop();
+					Program.AppConfig.LastPortName = dtu.PortName;
+					Click(PageBuf.PageTopMenu, "btnDebugMode");
+					Click(PageBuf.PageDebugSelect, "btnDTU");
+					var page = PageBuf.PageDebugDTU;
+					var lblSerialNum = Find(page, "lblSerialNum");
+					Find(page, "txtSerialNum").Text = "0ABC";
+
+					Click(page, "btnWriteSerial");
+					PumpUntil(() => lblSerialNum.Text == "0ABC" && !form.LoadingDlg.Visible);
+					lblSerialNum.Text = "";
+					form.NextButton.PerformClick();
+					PumpUntil(() => lblSerialNum.Text != "" && !form.LoadingDlg.Visible);
+
+					Assert.Equal("0ABC", lblSerialNum.Text);
+					Assert.Equal(0x0ABC, Program.DtuSerialNum);
 				}
 			});
 		}

@@ -187,12 +187,12 @@ namespace DTUCon.Tests
 						GoToSelectPage(dev, "RmtExecKoki", null);
 						PageManager.SelectedPage.OnNextClicked();
 						Assert.Same(PageBuf.PageRmtSelectKoki, PageManager.SelectedPage);
+						AssertSendGoesToHistory(form, dev);
 					}
 					finally {
 						Program.IsDebugMode = false;
 						Program.RmtDeviceList.Del(new[] { dev });
 					}
-					AssertSendGoesToHistory(form);
 				}
 			});
 		}
@@ -240,9 +240,10 @@ namespace DTUCon.Tests
 
 		/// <summary>
 		/// The send page asks to confirm (answered Yes here), sends through the account and puts
-		/// the mail into the history; a failed send shows the error and adds nothing.
+		/// the mail into the history; a failed send shows the error and adds nothing. Two sends from
+		/// the log page with a change between them leave two entries, each with its own values.
 		/// </summary>
-		static void AssertSendGoesToHistory(FormMain form)
+		static void AssertSendGoesToHistory(FormMain form, RmtDevice dev)
 		{
 			using ( var server = new SmtpServer() )
 			using ( var answer = new System.Windows.Forms.Timer() { Interval = 100 } ) {
@@ -259,7 +260,7 @@ namespace DTUCon.Tests
 				acc.ServerName = "127.0.0.1";
 				acc.SslType = SslType.None;
 				acc.IsUseAuth = false;
-				int before = Program.RmtHistory.Count();
+				int before = Program.RmtHistory.GetEnum().Count();
 				try {
 					var mail = new RmtMailLog();
 					mail.Params.Value = 80;
@@ -273,13 +274,22 @@ namespace DTUCon.Tests
 					page.OnNextClicked();
 					Pump(() => dialogs >= 2 && !form.LoadingDlg.Visible);
 					Assert.Equal(2, dialogs);
-					Assert.Equal(before, Program.RmtHistory.Count());
+					Assert.Equal(before, Program.RmtHistory.GetEnum().Count());
 
 					acc.Port = server.Port;
-					page.OnNextClicked();
-					Pump(() => Program.RmtHistory.Count() > before);
-					Assert.Same(mail, Program.RmtHistory.GetEnum().Last());
-					Assert.NotEqual(DateTime.MinValue, mail.Timestamp);
+					GoToSelectPage(dev, "RmtExecLog", null);
+					var select = PageManager.SelectedPage;
+					foreach ( string opt in new[] { "optValue2", "optValue4" } ) {
+						((RadioButton)select.Controls.Find(opt, true)[0]).Checked = true;
+						select.OnNextClicked();
+						int count = Program.RmtHistory.GetEnum().Count();
+						page.OnNextClicked();
+						Pump(() => Program.RmtHistory.GetEnum().Count() > count);
+						PageManager.BackToPrev();
+					}
+					RmtMail[] sent = Program.RmtHistory.GetEnum().Skip(before).ToArray();
+					Assert.Equal(new[] { 240, 400 }, sent.Select(x => ((RmtMailLog)x).Params.Value));
+					Assert.True(sent[0].Timestamp < sent[1].Timestamp);
 
 					var history = PageBuf.PageRmtHistory;
 					PageManager.Navigate(history);
@@ -290,7 +300,8 @@ namespace DTUCon.Tests
 
 					string printed = server.Stop();
 					Assert.Contains("Subject: " + RmtMail.SubjectPrefix + "Log", printed);
-					Assert.Contains(Lf(Body("1A2B", "#Log.", "Read=1,80")), Lf(printed));
+					Assert.Contains(Lf(Body("1A2B", "#Log.", "Read=1,240")), Lf(printed));
+					Assert.Contains("Read=1,400", printed);
 				}
 				finally {
 					answer.Stop();

@@ -81,9 +81,9 @@ namespace DTUCon.Tests
 				WithMain(dtu.PortName, f => f.DialogResult = DialogResult.Yes, form => {
 					Find<Button>(PageBuf.PageNetworkSnetSelect, "btnScan").PerformClick();
 					var txtReport = Find<TextBox>(PageBuf.PageNetScanReport, "txtReport");
-					int before = Program.SnetScanHistory.Count();
+					int before = Program.SnetScanHistory.GetEnum().Count();
 					PageBuf.PageNetScanReport.OnNextClicked();
-					Pump(() => Program.SnetScanHistory.Count() > before);
+					Pump(() => Program.SnetScanHistory.GetEnum().Count() > before);
 
 					SnetScanItem item = Program.SnetScanHistory.GetEnum().Last();
 					Assert.True(item.IsError);
@@ -186,6 +186,9 @@ namespace DTUCon.Tests
 					Assert.Equal(new[] { "下り5002", "下り5003", "上り5002", "上り0001" },
 						item.TestResults.Select(r => r.Way + r.NodeID.ToString("X4")));
 					Assert.True(item.TestResults[1].RssiMax <= -68);
+					var results = Find<ListView>(page, "cLViewTestResults");
+					Assert.Equal(new[] { "No.5002", "No.5003", "No.5002", "DTU" },
+						results.Items.Cast<ListViewItem>().Select(r => r.SubItems[1].Text));
 
 					Find<Button>(page, "btnReTest").PerformClick();
 					Pump(() => list.Items.Count > before + 1 && !form.LoadingDlg.Visible);
@@ -213,7 +216,7 @@ namespace DTUCon.Tests
 						history.Add(item);
 					}
 
-					Assert.Equal(SnetTestHistory.MaxCount, history.Count());
+					Assert.Equal(SnetTestHistory.MaxCount, history.GetEnum().Count());
 					Assert.DoesNotContain(first, history.GetEnum());
 					Assert.Equal(SnetTestHistory.MaxCount, view.Items.Count);
 					Assert.Equal("10.0%（1/10回）", view.Items[view.Items.Count - 1].SubItems[2].Text);

@@ -11,14 +11,6 @@ namespace DTUCon.Src.IO.DebugIO
 	/// </summary>
 	public class DtuSetupWriter
 	{
-		#region プロパティ
-
-		/// <summary>
-		/// [プロパティ] 通信で読んだDTUの製造番号
-		/// </summary>
-		public int SerialNum { get; private set; }
-
-		#endregion
 		#region メソッド
 
 		/// <summary>
@@ -41,13 +33,7 @@ namespace DTUCon.Src.IO.DebugIO
 
 		private string Write(string line)
 		{
-			var link = new DtuLink();
-			string err = link.Request("#" + DtuCmdSetup.Title, line);
-			if (err != "")
-				return(err);
-
-			this.SerialNum = link.SerialNum;
-			return("");
+			return(new DtuLink().Request("#" + DtuCmdSetup.Title, line));
 		}
 
 		#endregion

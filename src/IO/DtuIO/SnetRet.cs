@@ -13,18 +13,13 @@ namespace DTUCon.Src.IO.DtuIO
 
 		// 無線区間
 		RadioNg			= 0x30,	// 無線通信エラー
-		RadioBusy		= 0x31,	// 無線通信ビジー
 		RadioTimeout	= 0x32,	// 経路上の無線子機から応答なし
 
 		// HUB
 		HubError		= 0x40,	// HUB通信エラー
 		HubDiscon		= 0x41,	// HUBに何も接続されていない
-		HubTimeout		= 0x42,	// HUBから応答なし
-		HubBadFunc		= 0x43,	// HUBが対応していない要求
 
 		// データロガー
-		TmSdError		= 0x50,	// データロガー通信エラー
-		TmSdBusy		= 0x51,	// データロガービジー
 		TmSdTimeout		= 0x52,	// データロガーから応答なし
 	}
 
@@ -46,16 +41,11 @@ namespace DTUCon.Src.IO.DtuIO
 				case SnetRet.OK:			return("正常");
 
 				case SnetRet.RadioNg:		return("無線通信エラー");
-				case SnetRet.RadioBusy:		return("無線通信ビジー");
 				case SnetRet.RadioTimeout:	return("無線通信の応答なし");
 
 				case SnetRet.HubError:		return("HUB通信エラー");
 				case SnetRet.HubDiscon:		return("子機未接続");
-				case SnetRet.HubTimeout:	return("HUBの応答なし");
-				case SnetRet.HubBadFunc:	return("HUBが対応していない要求");
 
-				case SnetRet.TmSdError:		return("データロガー通信エラー");
-				case SnetRet.TmSdBusy:		return("データロガービジー");
 				case SnetRet.TmSdTimeout:	return("データロガーの応答なし");
 			}
 

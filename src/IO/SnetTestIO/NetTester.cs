@@ -26,11 +26,6 @@ namespace DTUCon.Src.IO.SnetTestIO
 		#region プロパティ
 
 		/// <summary>
-		/// [プロパティ] 通信で読んだDTUの製造番号
-		/// </summary>
-		public int SerialNum { get; private set; }
-
-		/// <summary>
 		/// [プロパティ] 失敗した往復の割合(%)
 		/// </summary>
 		public double ErrorRate { get; private set; }
@@ -75,7 +70,6 @@ namespace DTUCon.Src.IO.SnetTestIO
 				if ( ret != "" ) {
 					return ret;
 				}
-				SerialNum = link.SerialNum;
 
 				foreach ( string line in link.Answer ) {
 					string key;

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using DTUCon.Src.Model;
 
@@ -7,15 +6,14 @@ namespace DTUCon.Src.Page.DtuStatusNode
 {
     /// <summary>
     /// データロガーの一覧表示（製造番号, 倍周期, 最終更新, メモリ位置A, メモリ位置B）。
-    /// 列はページのデザイナーが作る。TmSdNodeListのイベントに従って行を増減し、
-    /// TmSdNode.ItemUpdatedで行を書き直す。リストのイベントはUIスレッドに移して処理する。
+    /// 列はページのデザイナーが作る。TmSdNodeListのイベントに従って行を入れ替える。
+    /// リストのイベントはUIスレッドに移して処理する。
     /// </summary>
     public class LViewTmSdNode : ListView
     {
         public void Init(TmSdNodeList list)
         {
             list.ItemAdded += List_ItemAdded;
-            list.ItemDeleted += List_ItemDeleted;
             list.ListCleared += List_ListCleared;
             foreach (var node in list.GetEnum())
             {
@@ -47,20 +45,6 @@ namespace DTUCon.Src.Page.DtuStatusNode
             AddRow(e.TmSdNode);
         }
 
-        private void List_ItemDeleted(object sender, TmSdNodeListEventArgs e)
-        {
-            if (InvokeRequired)
-            {
-                Invoke(new MethodInvoker(() => List_ItemDeleted(sender, e)));
-                return;
-            }
-            foreach (var row in Items.Cast<ListViewItem>().Where(x => x.Tag == e.TmSdNode).ToArray())
-            {
-                e.TmSdNode.ItemUpdated -= Node_ItemUpdated;
-                Items.Remove(row);
-            }
-        }
-
         private void List_ListCleared(object sender, EventArgs e)
         {
             if (InvokeRequired)
@@ -68,27 +52,7 @@ namespace DTUCon.Src.Page.DtuStatusNode
                 Invoke(new MethodInvoker(() => List_ListCleared(sender, e)));
                 return;
             }
-            foreach (ListViewItem row in Items)
-            {
-                ((TmSdNode)row.Tag).ItemUpdated -= Node_ItemUpdated;
-            }
             Items.Clear();
-        }
-
-        private void Node_ItemUpdated(object sender, EventArgs e)
-        {
-            if (InvokeRequired)
-            {
-                Invoke(new MethodInvoker(() => Node_ItemUpdated(sender, e)));
-                return;
-            }
-            foreach (ListViewItem row in Items)
-            {
-                if (row.Tag == sender)
-                {
-                    SetRowText(row);
-                }
-            }
         }
 
         private void AddRow(TmSdNode node)
@@ -96,7 +60,6 @@ namespace DTUCon.Src.Page.DtuStatusNode
             var row = new ListViewItem(new string[5]);
             row.Tag = node;
             SetRowText(row);
-            node.ItemUpdated += Node_ItemUpdated;
             Items.Add(row);
         }
 

@@ -74,7 +74,6 @@ namespace DTUCon.Src.Page.NetworkSnet
         {
             model.ItemAdded += Model_ItemAdded;
             model.ItemDeleted += Model_ItemDeleted;
-            model.ListCleared += Model_ListCleared;
 
             BeginUpdate();
             Items.Clear();
@@ -94,8 +93,8 @@ namespace DTUCon.Src.Page.NetworkSnet
 
             SelectedItems.Clear();
             ListViewItem last = Items[Items.Count - 1];
-            last.Selected = true;
             last.Focused = true;
+            last.Selected = true;
             last.EnsureVisible();
         }
 
@@ -142,12 +141,6 @@ namespace DTUCon.Src.Page.NetworkSnet
                 if (deleted.Contains((SnetTestItem)Items[i].Tag))
                     Items.RemoveAt(i);
             }
-            RefreshButtons();
-        }
-
-        private void Model_ListCleared(object sender, EventArgs e)
-        {
-            Items.Clear();
             RefreshButtons();
         }
 

@@ -128,7 +128,7 @@ namespace DTUCon.Src.Page.RmtMail
 
 			// 履歴へ追加
 			model.Timestamp = DateTime.Now;
-			Program.RmtHistory.Add (model);
+			Program.RmtHistory.Add (model.CreateCopy ());
 
 			// 終了
 			done = true;
