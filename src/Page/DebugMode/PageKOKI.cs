@@ -162,22 +162,6 @@ namespace DTUCon.Src.Page.DebugMode
 			base.Dispose(disposing);
 		}
 
-		/// <summary>
-		/// 項目名と値のラベルを1行分並べる
-		/// </summary>
-		private void SetupRow(Label name, Label value, string id, int top, string text)
-		{
-			name.AutoSize = true;
-			name.Location = new Point(16, top);
-			name.Name = "lbl" + id + "Name";
-			name.Text = text;
-			value.AutoSize = true;
-			value.Font = new Font("Yu Gothic UI", 12F, FontStyle.Bold, GraphicsUnit.Point, 128);
-			value.Location = new Point(260, top);
-			value.Name = "lbl" + id;
-			value.Text = "－";
-		}
-
 		private void InitializeComponent()
 		{
 			this.cContent = new Panel();

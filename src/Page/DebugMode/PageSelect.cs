@@ -78,26 +78,6 @@ namespace DTUCon.Src.Page.DebugMode
 			base.Dispose(disposing);
 		}
 
-		/// <summary>
-		/// Gives every menu button the same flat, left-aligned, bold underlined look and hooks its
-		/// click handler.
-		/// </summary>
-		private void SetupMenuButton(Button btn, string name, Point location, Size size, int tabIndex, string text, EventHandler onClick)
-		{
-			btn.BackColor = Color.Beige;
-			btn.FlatAppearance.BorderSize = 0;
-			btn.FlatStyle = FlatStyle.Flat;
-			btn.Font = new Font("Yu Gothic UI", 12F, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, 128);
-			btn.Location = location;
-			btn.Name = name;
-			btn.Size = size;
-			btn.TabIndex = tabIndex;
-			btn.Text = text;
-			btn.TextAlign = ContentAlignment.MiddleLeft;
-			btn.UseVisualStyleBackColor = false;
-			btn.Click += onClick;
-		}
-
 		private void InitializeComponent()
 		{
 			this.cContent = new Panel();

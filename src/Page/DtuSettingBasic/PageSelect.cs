@@ -281,36 +281,6 @@ namespace DTUCon.Src.Page.DtuSettingBasic
 			base.Dispose(disposing);
 		}
 
-		/// <summary>
-		/// TOPメニューと同じ、平らで左寄せ・太字下線のボタン
-		/// </summary>
-		private void SetupMenuButton(Button btn, string name, Point location, int tabIndex, string text, EventHandler onClick)
-		{
-			btn.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			btn.BackColor = Color.Beige;
-			btn.FlatAppearance.BorderSize = 0;
-			btn.FlatStyle = FlatStyle.Flat;
-			btn.Font = new Font("Yu Gothic UI", 12F, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, 128);
-			btn.Location = location;
-			btn.Name = name;
-			btn.Size = new Size(544, 32);
-			btn.TabIndex = tabIndex;
-			btn.Text = text;
-			btn.TextAlign = ContentAlignment.MiddleLeft;
-			btn.UseVisualStyleBackColor = false;
-			btn.Click += onClick;
-		}
-
-		private void SetupMenuLabel(Label lbl, string name, Point location, int tabIndex)
-		{
-			lbl.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			lbl.Font = new Font("Yu Gothic UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 128);
-			lbl.Location = location;
-			lbl.Name = name;
-			lbl.Size = new Size(700, 36);
-			lbl.TabIndex = tabIndex;
-		}
-
 		private void InitializeComponent()
 		{
 			this.cContent = new Panel();
@@ -369,17 +339,17 @@ namespace DTUCon.Src.Page.DtuSettingBasic
 			this.cGroup.TabIndex = 1;
 			// buttons and their current values
 			SetupMenuButton(this.btnRcpt, "btnRcpt", new Point(12, 8), 0, PageEdit.GetGroupText(PageEdit.Group.Rcpt), new EventHandler(this.btnRcpt_Click));
-			SetupMenuLabel(this.lblRcpt, "lblRcpt", new Point(32, 40), 1);
+			SetupMenuLabel(this.lblRcpt, "lblRcpt", new Point(32, 40), 700, 1);
 			SetupMenuButton(this.btnKeiho, "btnKeiho", new Point(12, 84), 2, PageEdit.GetGroupText(PageEdit.Group.Keiho), new EventHandler(this.btnKeiho_Click));
-			SetupMenuLabel(this.lblKeiho, "lblKeiho", new Point(32, 116), 3);
+			SetupMenuLabel(this.lblKeiho, "lblKeiho", new Point(32, 116), 700, 3);
 			SetupMenuButton(this.btnTeiki, "btnTeiki", new Point(12, 160), 4, PageEdit.GetGroupText(PageEdit.Group.Teiki), new EventHandler(this.btnTeiki_Click));
-			SetupMenuLabel(this.lblTeiki, "lblTeiki", new Point(32, 192), 5);
+			SetupMenuLabel(this.lblTeiki, "lblTeiki", new Point(32, 192), 700, 5);
 			SetupMenuButton(this.btnData, "btnData", new Point(12, 236), 6, PageEdit.GetGroupText(PageEdit.Group.Data), new EventHandler(this.btnData_Click));
-			SetupMenuLabel(this.lblData, "lblData", new Point(32, 268), 7);
+			SetupMenuLabel(this.lblData, "lblData", new Point(32, 268), 700, 7);
 			SetupMenuButton(this.btnRemote, "btnRemote", new Point(12, 312), 8, PageEdit.GetGroupText(PageEdit.Group.Remote), new EventHandler(this.btnRemote_Click));
-			SetupMenuLabel(this.lblRemote, "lblRemote", new Point(32, 344), 9);
+			SetupMenuLabel(this.lblRemote, "lblRemote", new Point(32, 344), 700, 9);
 			SetupMenuButton(this.btnOption, "btnOption", new Point(12, 388), 10, PageEdit.GetGroupText(PageEdit.Group.Option), new EventHandler(this.btnOption_Click));
-			SetupMenuLabel(this.lblOption, "lblOption", new Point(32, 420), 11);
+			SetupMenuLabel(this.lblOption, "lblOption", new Point(32, 420), 700, 11);
 			// PageSelect
 			this.AutoScaleDimensions = new SizeF(96F, 96F);
 			this.AutoScaleMode = AutoScaleMode.Dpi;

@@ -203,36 +203,6 @@ namespace DTUCon.Src.Page.DtuSettingProvider
 			base.Dispose(disposing);
 		}
 
-		/// <summary>
-		/// TOPメニューと同じ、平らで左寄せ・太字下線のボタン
-		/// </summary>
-		private void SetupMenuButton(Button btn, string name, Point location, int tabIndex, string text, EventHandler onClick)
-		{
-			btn.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			btn.BackColor = Color.Beige;
-			btn.FlatAppearance.BorderSize = 0;
-			btn.FlatStyle = FlatStyle.Flat;
-			btn.Font = new Font("Yu Gothic UI", 12F, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, 128);
-			btn.Location = location;
-			btn.Name = name;
-			btn.Size = new Size(544, 32);
-			btn.TabIndex = tabIndex;
-			btn.Text = text;
-			btn.TextAlign = ContentAlignment.MiddleLeft;
-			btn.UseVisualStyleBackColor = false;
-			btn.Click += onClick;
-		}
-
-		private void SetupMenuLabel(Label lbl, string name, Point location, int tabIndex)
-		{
-			lbl.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			lbl.Font = new Font("Yu Gothic UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 128);
-			lbl.Location = location;
-			lbl.Name = name;
-			lbl.Size = new Size(700, 36);
-			lbl.TabIndex = tabIndex;
-		}
-
 		private void InitializeComponent()
 		{
 			this.cContent = new Panel();
@@ -279,11 +249,11 @@ namespace DTUCon.Src.Page.DtuSettingProvider
 			this.cGroup.TabIndex = 1;
 			// buttons and their current values
 			SetupMenuButton(this.btnAp, "btnAp", new Point(12, 8), 0, PageEdit.GetGroupText(PageEdit.Group.Ap), new EventHandler(this.btnAp_Click));
-			SetupMenuLabel(this.lblAp, "lblAp", new Point(32, 40), 1);
+			SetupMenuLabel(this.lblAp, "lblAp", new Point(32, 40), 700, 1);
 			SetupMenuButton(this.btnSmtp, "btnSmtp", new Point(12, 84), 2, PageEdit.GetGroupText(PageEdit.Group.Smtp), new EventHandler(this.btnSmtp_Click));
-			SetupMenuLabel(this.lblSmtp, "lblSmtp", new Point(32, 116), 3);
+			SetupMenuLabel(this.lblSmtp, "lblSmtp", new Point(32, 116), 700, 3);
 			SetupMenuButton(this.btnPop, "btnPop", new Point(12, 160), 4, PageEdit.GetGroupText(PageEdit.Group.Pop), new EventHandler(this.btnPop_Click));
-			SetupMenuLabel(this.lblPop, "lblPop", new Point(32, 192), 5);
+			SetupMenuLabel(this.lblPop, "lblPop", new Point(32, 192), 700, 5);
 			// PageSelect
 			this.AutoScaleDimensions = new SizeF(96F, 96F);
 			this.AutoScaleMode = AutoScaleMode.Dpi;

@@ -89,25 +89,6 @@ namespace DTUCon.Src.Page.DtuStatusNode
             base.Dispose(disposing);
         }
 
-        /// <summary>
-        /// メニューボタンの見た目をそろえ、クリック処理をつなぐ
-        /// </summary>
-        private void SetupMenuButton(Button btn, string name, Point location, int tabIndex, string text, EventHandler onClick)
-        {
-            btn.BackColor = Color.Beige;
-            btn.FlatAppearance.BorderSize = 0;
-            btn.FlatStyle = FlatStyle.Flat;
-            btn.Font = new Font("Yu Gothic UI", 12F, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, 128);
-            btn.Location = location;
-            btn.Name = name;
-            btn.Size = new Size(400, 32);
-            btn.TabIndex = tabIndex;
-            btn.Text = text;
-            btn.TextAlign = ContentAlignment.MiddleLeft;
-            btn.UseVisualStyleBackColor = false;
-            btn.Click += onClick;
-        }
-
         private void InitializeComponent()
         {
             this.cContent = new Panel();
@@ -147,9 +128,9 @@ namespace DTUCon.Src.Page.DtuStatusNode
             this.cGroup.Size = new Size(752, 180);
             this.cGroup.TabIndex = 1;
             // buttons
-            SetupMenuButton(this.btnDataNode, "btnDataNode", new Point(12, 16), 0, "通信子機", new EventHandler(this.btnDataNode_Click));
-            SetupMenuButton(this.btnKeihoNode, "btnKeihoNode", new Point(12, 72), 1, "警報・中継子機", new EventHandler(this.btnKeihoNode_Click));
-            SetupMenuButton(this.btnTmSdNode, "btnTmSdNode", new Point(12, 128), 2, "データロガー", new EventHandler(this.btnTmSdNode_Click));
+            SetupMenuButton(this.btnDataNode, "btnDataNode", new Point(12, 16), new Size(400, 32), 0, "通信子機", new EventHandler(this.btnDataNode_Click));
+            SetupMenuButton(this.btnKeihoNode, "btnKeihoNode", new Point(12, 72), new Size(400, 32), 1, "警報・中継子機", new EventHandler(this.btnKeihoNode_Click));
+            SetupMenuButton(this.btnTmSdNode, "btnTmSdNode", new Point(12, 128), new Size(400, 32), 2, "データロガー", new EventHandler(this.btnTmSdNode_Click));
             // PageSelect
             this.AutoScaleDimensions = new SizeF(96F, 96F);
             this.AutoScaleMode = AutoScaleMode.Dpi;

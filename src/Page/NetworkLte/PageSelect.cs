@@ -42,38 +42,6 @@ namespace DTUCon.Src.Page.NetworkLte
 			base.Dispose(disposing);
 		}
 
-		/// <summary>
-		/// Gives every menu button the flat, left-aligned, bold underlined look of the top menu and
-		/// hooks its click handler.
-		/// </summary>
-		private void SetupMenuButton(Button btn, string name, Point location, int tabIndex, string text, EventHandler onClick)
-		{
-			btn.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			btn.BackColor = Color.Beige;
-			btn.FlatAppearance.BorderSize = 0;
-			btn.FlatStyle = FlatStyle.Flat;
-			btn.Font = new Font("Yu Gothic UI", 12F, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, 128);
-			btn.Location = location;
-			btn.Name = name;
-			btn.Size = new Size(544, 32);
-			btn.TabIndex = tabIndex;
-			btn.Text = text;
-			btn.TextAlign = ContentAlignment.MiddleLeft;
-			btn.UseVisualStyleBackColor = false;
-			btn.Click += onClick;
-		}
-
-		private void SetupMenuLabel(Label lbl, string name, Point location, int tabIndex, string text)
-		{
-			lbl.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			lbl.Font = new Font("Yu Gothic UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 128);
-			lbl.Location = location;
-			lbl.Name = name;
-			lbl.Size = new Size(556, 36);
-			lbl.TabIndex = tabIndex;
-			lbl.Text = text;
-		}
-
 		private void InitializeComponent()
 		{
 			this.cContent = new Panel();
@@ -116,9 +84,9 @@ namespace DTUCon.Src.Page.NetworkLte
 			this.cGroup.TabIndex = 1;
 			// buttons and their descriptions
 			SetupMenuButton(this.btnAntCheck, "btnAntCheck", new Point(12, 16), 0, "アンテナレベルの確認", new EventHandler(this.btnAntCheck_Click));
-			SetupMenuLabel(this.lblAntCheck, "lblAntCheck", new Point(32, 48), 1, "DTUが受信しているLTEの電波の強さ（アンテナレベル・RSSI）を測定します。");
+			SetupMenuLabel(this.lblAntCheck, "lblAntCheck", new Point(32, 48), 556, 1, "DTUが受信しているLTEの電波の強さ（アンテナレベル・RSSI）を測定します。");
 			SetupMenuButton(this.btnGetSim, "btnGetSim", new Point(12, 92), 2, "SIMカード情報の確認", new EventHandler(this.btnGetSim_Click));
-			SetupMenuLabel(this.lblGetSim, "lblGetSim", new Point(32, 124), 3, "DTUに挿入されているSIMカードの情報を表示します。");
+			SetupMenuLabel(this.lblGetSim, "lblGetSim", new Point(32, 124), 556, 3, "DTUに挿入されているSIMカードの情報を表示します。");
 			// PageSelect
 			this.AutoScaleDimensions = new SizeF(96F, 96F);
 			this.AutoScaleMode = AutoScaleMode.Dpi;

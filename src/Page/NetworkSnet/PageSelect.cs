@@ -50,38 +50,6 @@ namespace DTUCon.Src.Page.NetworkSnet
             base.Dispose(disposing);
         }
 
-        /// <summary>
-        /// Gives every menu button the flat, left-aligned, bold underlined look of the top menu and
-        /// hooks its click handler.
-        /// </summary>
-        private void SetupMenuButton(Button btn, string name, Point location, int tabIndex, string text, EventHandler onClick)
-        {
-            btn.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            btn.BackColor = Color.Beige;
-            btn.FlatAppearance.BorderSize = 0;
-            btn.FlatStyle = FlatStyle.Flat;
-            btn.Font = new Font("Yu Gothic UI", 12F, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, 128);
-            btn.Location = location;
-            btn.Name = name;
-            btn.Size = new Size(544, 32);
-            btn.TabIndex = tabIndex;
-            btn.Text = text;
-            btn.TextAlign = ContentAlignment.MiddleLeft;
-            btn.UseVisualStyleBackColor = false;
-            btn.Click += onClick;
-        }
-
-        private void SetupMenuLabel(Label lbl, string name, Point location, int tabIndex, string text)
-        {
-            lbl.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            lbl.Font = new Font("Yu Gothic UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 128);
-            lbl.Location = location;
-            lbl.Name = name;
-            lbl.Size = new Size(556, 36);
-            lbl.TabIndex = tabIndex;
-            lbl.Text = text;
-        }
-
         private void InitializeComponent()
         {
             this.cContent = new Panel();
@@ -128,11 +96,11 @@ namespace DTUCon.Src.Page.NetworkSnet
             this.cGroup.TabIndex = 1;
             // buttons and their descriptions
             SetupMenuButton(this.btnScan, "btnScan", new Point(12, 16), 0, "ネットワークのスキャン", new EventHandler(this.btnScan_Click));
-            SetupMenuLabel(this.lblScan, "lblScan", new Point(32, 48), 1, "DTUに登録された全通信子機（DTK）と、その先のHUB・データロガーとの通信を確認します。");
+            SetupMenuLabel(this.lblScan, "lblScan", new Point(32, 48), 556, 1, "DTUに登録された全通信子機（DTK）と、その先のHUB・データロガーとの通信を確認します。");
             SetupMenuButton(this.btnScanHistory, "btnScanHistory", new Point(12, 92), 2, "スキャンの実行履歴", new EventHandler(this.btnScanHistory_Click));
-            SetupMenuLabel(this.lblScanHistory, "lblScanHistory", new Point(32, 124), 3, "このアプリの起動中に実行したスキャンの結果を表示します。");
+            SetupMenuLabel(this.lblScanHistory, "lblScanHistory", new Point(32, 124), 556, 3, "このアプリの起動中に実行したスキャンの結果を表示します。");
             SetupMenuButton(this.btnTest, "btnTest", new Point(12, 168), 4, "通信テストの実行", new EventHandler(this.btnTest_Click));
-            SetupMenuLabel(this.lblTest, "lblTest", new Point(32, 200), 5, "指定したルートで無線通信を繰り返し、エラー率と受信レベルを確認します。");
+            SetupMenuLabel(this.lblTest, "lblTest", new Point(32, 200), 556, 5, "指定したルートで無線通信を繰り返し、エラー率と受信レベルを確認します。");
             // PageSelect
             this.AutoScaleDimensions = new SizeF(96F, 96F);
             this.AutoScaleMode = AutoScaleMode.Dpi;
