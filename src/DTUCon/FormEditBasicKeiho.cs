@@ -384,7 +384,8 @@ namespace DTUCon
 
         /// <summary>
         /// Counts UTF-8 bytes, not characters: a kana or kanji takes 3 bytes, so the 55-byte name
-        /// limit fits 18 of them. Over the limit, the field turns red and OK is disabled.
+        /// limit fits 18 of them. Over the limit, the field turns red and OK is disabled until all
+        /// three fields are within their limits.
         /// </summary>
         private void CheckByteCount(Label title, Label info, TextBox txt, int max)
         {
@@ -396,15 +397,16 @@ namespace DTUCon
                 title.ForeColor = Color.Red;
                 info.ForeColor = Color.Red;
                 txt.BackColor = Color.Pink;
-                this.btnOK.Enabled = false;
             }
             else
             {
                 title.ForeColor = SystemColors.ControlText;
                 info.ForeColor = SystemColors.ControlText;
                 txt.BackColor = SystemColors.Window;
-                this.btnOK.Enabled = true;
             }
+            this.btnOK.Enabled = Encoding.UTF8.GetBytes(this.txtFilterName.Text).Length <= this.FilterNameMaxLen
+                && Encoding.UTF8.GetBytes(this.txtSubj.Text).Length <= this.SubjMaxLen
+                && Encoding.UTF8.GetBytes(this.txtBody.Text).Length <= this.BodyMaxLen;
         }
 
         protected override void Dispose(bool disposing)

@@ -46,6 +46,12 @@ namespace DTUCon
             MessageBoxIcon icon,
             MessageBoxDefaultButton defbtn)
         {
+            // The form has two buttons, so a three-button kind cannot be shown.
+            if (buttons == MessageBoxButtons.YesNoCancel || buttons == MessageBoxButtons.AbortRetryIgnore)
+            {
+                throw new NotSupportedException(buttons.ToString());
+            }
+
             // MsgBoxEx固有コード
             this.lblMsg.Text = msg;
             this.Text = title;
@@ -153,9 +159,12 @@ namespace DTUCon
                     AdjustOKCancelBtn(btnLeft, btnRight);
                     break;
                 case MessageBoxButtons.YesNo:
-                    // Button values other than OK, OKCancel and YesNo match no case. The buttons
-                    // then keep whatever text, result and visibility the previous call gave them.
                     AdjustYesNoCancelBtn(btnLeft, btnRight);
+                    break;
+                case MessageBoxButtons.RetryCancel:
+                    AdjustOKCancelBtn(btnLeft, btnRight);
+                    cBtn1.Text = "再試行(&R)";
+                    cBtn1.DialogResult = DialogResult.Retry;
                     break;
             }
         }
@@ -239,6 +248,8 @@ namespace DTUCon
             Graphics g = Graphics.FromImage(gIcon);
             g.DrawIcon(sIcon, 0, 0);
             g.Dispose();
+            // The form is reused, so the previous call's bitmap is released here.
+            this.picIcon.Image?.Dispose();
             this.picIcon.Image = gIcon;
 
             // サウンドもならしておく

@@ -152,9 +152,9 @@ namespace DTUCon.Src.Model
 			string nn = text.Substring(8, 2);
 			string ss = text.Substring(10, 2);
 			
-			// The two-digit year and the yy/MM/dd order are left to DateTime.TryParse under the
-			// current culture, so the same line may parse differently on another locale.
-			if (DateTime.TryParse(String.Format("{0}/{1}/{2} {3}:{4}:{5}", yy, mm, dd, hh, nn, ss), out DateTime dt))
+			// Parsed in the fixed yy/MM/dd order, whatever the current culture.
+			if (DateTime.TryParseExact(String.Format("{0}/{1}/{2} {3}:{4}:{5}", yy, mm, dd, hh, nn, ss), "yy/MM/dd HH:mm:ss",
+					System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime dt))
 				log.Timestamp = dt;
 			else
 				log.Timestamp = DateTime.MinValue;

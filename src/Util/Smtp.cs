@@ -101,6 +101,12 @@ namespace DTUCon.Src.Util
 					msg.Cc.Add(new MailboxAddress("", cc));
 				}
 
+				// BCCを設定
+				foreach (string bcc in mailItem.BccList)
+				{
+					msg.Bcc.Add(new MailboxAddress("", bcc));
+				}
+
 				// 件名を設定
 				msg.Subject = mailItem.Subject;
 
@@ -131,8 +137,8 @@ namespace DTUCon.Src.Util
 				switch (mailAccount.SslType)
 				{
 					case Enum.SslType.StartTls:
-						// Falls back to plain text when the server offers no STARTTLS.
-						option = MailKit.Security.SecureSocketOptions.StartTlsWhenAvailable;
+						// Fails to connect when the server offers no STARTTLS.
+						option = MailKit.Security.SecureSocketOptions.StartTls;
 						break;
 					case Enum.SslType.SslTls:
 						option = MailKit.Security.SecureSocketOptions.SslOnConnect;

@@ -111,7 +111,10 @@ namespace DTUCon.Tests
 			dlg.Answer<FormEditBasicKeiho>(f => {
 				Find<TextBox>(f, "txtNodeID").Text = nodeID;
 				Find<TextBox>(f, "txtChNum").Text = chNum;
-				Find<TextBox>(f, "txtFilterName").Text = name;
+				// A name over its byte limit keeps OK off while the subject is edited within its own.
+				Find<TextBox>(f, "txtFilterName").Text = new string('x', 56);
+				Find<TextBox>(f, "txtSubj").Text = "件名";
+				if ( !Find<Button>(f, "btnOK").Enabled ) Find<TextBox>(f, "txtFilterName").Text = name;
 				Click(f, "btnOK");
 			});
 		}

@@ -178,6 +178,21 @@ namespace DTUCon.Tests
 						rb.Params.Add(new RmtTmSdRollBackParam() { SerialNum = 123456, ValueA = 5, ValueB = 30 });
 
 						AssertRequest(dev, "RmtExecGet", null, "RcptGet", Body("1A2B"));
+						// The history's resend of an alarm Get restarts that kind.
+						var keihoGet = new RmtMailKeihoGet();
+						keihoGet.RmtDevice.Import(dev);
+						var detail = PageBuf.PageRmtHistoryDetail;
+						PageManager.Navigate(detail);
+						detail.Init(keihoGet);
+						var link = (LinkLabel)detail.Controls.Find("lblSend", true)[0];
+						typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+							.Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+						var devices = (ListView)PageBuf.PageRmtDevice.Controls.Find("cLView", true)[0];
+						devices.Items.Cast<ListViewItem>().First(x => x.Tag == dev).Selected = true;
+						PageManager.SelectedPage.OnNextClicked();
+						PageManager.SelectedPage.OnNextClicked();
+						Assert.Same(PageBuf.PageRmtMailSend, PageManager.SelectedPage);
+						Assert.Contains(Lf(RmtMail.SubjectPrefix + "KeihoGet\r\n"), Lf(PageBuf.PageRmtMailSend.Controls.Find("txtReport", true)[0].Text));
 						AssertRequest(dev, "RmtExecLog", log, "Log", Body("1A2B", "#Log.", "Read=1,160"));
 						AssertRequest(dev, "RmtExecKoki", koki, "KokiSet", Body("1A2B", "#DataNode.", "Param=5001,1,5002", "#KeihoNode.", "Del=6001"));
 						AssertRequest(dev, "RmtExecInterval", intv, "Interval", Body("1A2B", "#Data.", "Interval=60", "BaseHour=3", "#TmSd.", "Interval=123456,M,10,60,1,9"));
@@ -228,6 +243,10 @@ namespace DTUCon.Tests
 				var sender = new MailSender(LocalAccount(server.Port));
 				sender.StatusInfo += (s, e) => { if ( e.Text.Contains("1/1") ) sent++; };
 				Assert.Equal("", sender.Send(new[] { mail }, CancellationToken.None));
+				// A STARTTLS account does not send in plain text to a server without STARTTLS.
+				var tls = LocalAccount(server.Port);
+				tls.SslType = SslType.StartTls;
+				Assert.Contains("接続できませんでした", new MailSender(tls).Send(new[] { mail }, CancellationToken.None));
 				printed = server.Stop();
 			}
 			Assert.Equal(1, sent);

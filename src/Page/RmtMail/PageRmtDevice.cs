@@ -121,7 +121,7 @@ namespace DTUCon.Src.Page.RmtMail
 				case "RmtExecGet": {
 					var p = PageBuf.PageRmtSelectGet;
 					PageManager.Navigate (p);
-					p.Init ();
+					p.Init (mail);
 					break;
 				}
 				case "RmtExecKoki": {

@@ -59,8 +59,8 @@ namespace DTUCon.Src.Page.RmtMail
 			// none of these lines and the click does nothing.
 			Type type = mail.GetType ();
 
-			// Get requests carry no values, so the three Get types share one path that passes no
-			// mail on.
+			// Get requests carry no values, so the three Get types share one path; the copy it
+			// passes tells the select page which of them to restart.
 			if (type == typeof (RmtMailRcptGet))		{ RmtExecGet (); return; }
 			// Set requests share one path that passes a copy, so edits on the device page do not
 			// change the stored history entry.
@@ -79,14 +79,14 @@ namespace DTUCon.Src.Page.RmtMail
 
 		/// <summary>
 		/// Navigates first, then initialises; page.Init runs on the page already shown. The string
-		/// tells the device page which request flow to continue.
+		/// tells the device page which request flow to continue, and the copy which Get kind.
 		/// </summary>
 		private void RmtExecGet ()
 		{
 			// PageBuf holds shared page instances, so this reuses the same device page each time.
 			PageRmtDevice page = PageBuf.PageRmtDevice;
 			PageManager.Navigate (page);
-			page.Init ("RmtExecGet", null);
+			page.Init ("RmtExecGet", mail.CreateCopy ());
 		}
 
 		/// <summary>

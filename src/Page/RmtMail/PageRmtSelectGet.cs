@@ -37,11 +37,16 @@ namespace DTUCon.Src.Page.RmtMail
 
 		// ==================================================================
 
-		public void Init ()
+		/// <summary>
+		/// mail: the Get request to send again (null = a new one).
+		/// </summary>
+		public void Init (Model.RmtMail mail)
 		{
-			// Start each visit with the first option selected so exactly one radio button is
-			// checked when Next is pressed.
+			// Start each visit with the resent request's kind selected, else the first option, so
+			// exactly one radio button is checked when Next is pressed.
 			optRcpt.Checked = true;
+			optKeiho.Checked = mail is Model.RmtMailKeihoGet;
+			optParam.Checked = mail is Model.RmtMailParamGet;
 		}
 
 		/// <summary>
