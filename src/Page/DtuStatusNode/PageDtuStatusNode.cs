@@ -77,13 +77,13 @@ namespace DTUCon.Src.Page.DtuStatusNode
                 return;
             }
             
-            var lTask = new DataNodeReader(DataNodeList);
-            lTask.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
+            var reader = new DataNodeReader(DataNodeList);
+            reader.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
             Owner.LoadingDlg.Show("");
             // The order is sent on a worker thread so the UI stays responsive behind the loading
             // dialog; an empty string as the result means success, and any other text is the error
             // to show.
-            var result = await System.Threading.Tasks.Task.Run(() => lTask.Order(editedArray));
+            var result = await System.Threading.Tasks.Task.Run(() => reader.Order(editedArray));
             Owner.LoadingDlg.Hide();
 
             if (result != "")
@@ -95,7 +95,7 @@ namespace DTUCon.Src.Page.DtuStatusNode
             
             // The serial number read during this exchange replaces the global one only on success;
             // on error the previous value is kept.
-            Program.DtuSerialNum = lTask.SerialNum;
+            Program.DtuSerialNum = reader.SerialNum;
             // On success the top row is selected again, since the order of the rows may have
             // changed.
             cLView.SelectTopItem();
@@ -136,10 +136,10 @@ namespace DTUCon.Src.Page.DtuStatusNode
                 return;
             }
 
-            var lTask = new DataNodeWriter();
-            lTask.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
+            var writer = new DataNodeWriter();
+            writer.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
             Owner.LoadingDlg.Show("");
-            var result = await System.Threading.Tasks.Task.Run(() => lTask.SetNode(edited));
+            var result = await System.Threading.Tasks.Task.Run(() => writer.SetNode(edited));
             Owner.LoadingDlg.Hide();
 
             // エラー時はメッセージ表示
@@ -154,7 +154,7 @@ namespace DTUCon.Src.Page.DtuStatusNode
             to_edit.IsEnabled = edited.IsEnabled;
             to_edit.RadioRoute = edited.RadioRoute;
             to_edit.OnNotifyUpdated();
-            Program.DtuSerialNum = lTask.SerialNum;
+            Program.DtuSerialNum = writer.SerialNum;
             cLView.Focus();
         }
 
@@ -167,8 +167,8 @@ namespace DTUCon.Src.Page.DtuStatusNode
                 return;
             }
 
-            var lTask = new DataNodeWriter();
-            lTask.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
+            var writer = new DataNodeWriter();
+            writer.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
             Owner.LoadingDlg.Show("");
 
             System.Threading.Tasks.Task<string> task;
@@ -176,11 +176,11 @@ namespace DTUCon.Src.Page.DtuStatusNode
             // per-node delete; the count is taken before the list is changed.
             if (e.DataNodes.Length == DataNodeList.Count())
             {
-                task = System.Threading.Tasks.Task.Run(() => lTask.Clear());    // 全て削除する場合は「クリア」を実行
+                task = System.Threading.Tasks.Task.Run(() => writer.Clear());    // 全て削除する場合は「クリア」を実行
             }
             else
             {
-                task = System.Threading.Tasks.Task.Run(() => lTask.DelNodes(e.DataNodes));
+                task = System.Threading.Tasks.Task.Run(() => writer.DelNodes(e.DataNodes));
             }
 
             var result = await task;
@@ -196,7 +196,7 @@ namespace DTUCon.Src.Page.DtuStatusNode
 
             // エラーがない場合は設定内容を反映
             DataNodeList.Del(e.DataNodes);
-            Program.DtuSerialNum = lTask.SerialNum;
+            Program.DtuSerialNum = writer.SerialNum;
             cLView.Focus();
         }
 
@@ -425,10 +425,10 @@ namespace DTUCon.Src.Page.DtuStatusNode
             }
 
 
-            var lTask = new KeihoNodeWriter();
-            lTask.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
+            var writer = new KeihoNodeWriter();
+            writer.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
             Owner.LoadingDlg.Show("");
-            var result = await System.Threading.Tasks.Task.Run(() => lTask.SetEnabled(edited));
+            var result = await System.Threading.Tasks.Task.Run(() => writer.SetEnabled(edited));
             Owner.LoadingDlg.Hide();
 
             // エラー時はメッセージ表示
@@ -442,7 +442,7 @@ namespace DTUCon.Src.Page.DtuStatusNode
             // エラーがない場合は設定内容を反映
             to_edit.IsEnabled = edited.IsEnabled;
             to_edit.OnNotifyUpdated();
-            Program.DtuSerialNum = lTask.SerialNum;
+            Program.DtuSerialNum = writer.SerialNum;
             cLView.Focus();
         }
 
@@ -456,19 +456,19 @@ namespace DTUCon.Src.Page.DtuStatusNode
                 return;
             }
 
-            var lTask = new KeihoNodeWriter();
-            lTask.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
+            var writer = new KeihoNodeWriter();
+            writer.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
             Owner.LoadingDlg.Show("");
 
             System.Threading.Tasks.Task<string> task;
             // When all nodes are selected, one clear is sent instead of deleting each node.
             if (e.KeihoNodes.Length == KeihoNodeList.Count())
             {
-                task = System.Threading.Tasks.Task.Run(() => lTask.Clear());    // 全て削除する場合は「クリア」を実行
+                task = System.Threading.Tasks.Task.Run(() => writer.Clear());    // 全て削除する場合は「クリア」を実行
             }
             else
             {
-                task = System.Threading.Tasks.Task.Run(() => lTask.DelNodes(e.KeihoNodes));
+                task = System.Threading.Tasks.Task.Run(() => writer.DelNodes(e.KeihoNodes));
             }
 
             var result = await task;
@@ -483,7 +483,7 @@ namespace DTUCon.Src.Page.DtuStatusNode
 
             // エラーがない場合は設定内容を反映
             KeihoNodeList.Del(e.KeihoNodes);
-            Program.DtuSerialNum = lTask.SerialNum;
+            Program.DtuSerialNum = writer.SerialNum;
         }
         
         /// <summary> 

@@ -22,13 +22,13 @@ namespace DTUCon.Src.Page.DtuStatusNode
         private async void btnDataNode_Click(object sender, EventArgs e)
         {
             var p = PageBuf.PageDataNode;
-            var lTask = new DataNodeReader(p.DataNodeList);
-            lTask.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
-            if (await ReadList(() => lTask.Read()) == false)
+            var reader = new DataNodeReader(p.DataNodeList);
+            reader.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
+            if (await ReadList(() => reader.Read()) == false)
             {
                 return;
             }
-            Program.DtuSerialNum = lTask.SerialNum;
+            Program.DtuSerialNum = reader.SerialNum;
             PageManager.Navigate(p);
             p.Init();
         }
@@ -36,13 +36,13 @@ namespace DTUCon.Src.Page.DtuStatusNode
         private async void btnKeihoNode_Click(object sender, EventArgs e)
         {
             var p = PageBuf.PageKeihoNode;
-            var lTask = new KeihoNodeReader(p.KeihoNodeList);
-            lTask.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
-            if (await ReadList(() => lTask.Read()) == false)
+            var reader = new KeihoNodeReader(p.KeihoNodeList);
+            reader.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
+            if (await ReadList(() => reader.Read()) == false)
             {
                 return;
             }
-            Program.DtuSerialNum = lTask.SerialNum;
+            Program.DtuSerialNum = reader.SerialNum;
             PageManager.Navigate(p);
             p.Init();
         }
@@ -50,13 +50,13 @@ namespace DTUCon.Src.Page.DtuStatusNode
         private async void btnTmSdNode_Click(object sender, EventArgs e)
         {
             var p = PageBuf.PageTmSdNode;
-            var lTask = new TmSdNodeReader(p.TmSdNodeList);
-            lTask.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
-            if (await ReadList(() => lTask.Read()) == false)
+            var reader = new TmSdNodeReader(p.TmSdNodeList);
+            reader.StatusInfo += Owner.LoadingDlg.OnStatusInfo;
+            if (await ReadList(() => reader.Read()) == false)
             {
                 return;
             }
-            Program.DtuSerialNum = lTask.SerialNum;
+            Program.DtuSerialNum = reader.SerialNum;
             PageManager.Navigate(p);
             p.Init();
         }
