@@ -12,7 +12,7 @@ namespace DTUCon.Src.Model
 		public abstract RmtType RmtType { get; }
 
 		public DateTime Timestamp { get; set; }
-		public string ReplyaAddress { get; set; }
+		public string ReplyAddress { get; set; }
 		public RmtDevice RmtDevice { get; }
 
 		abstract public string Subject { get; }
@@ -44,7 +44,7 @@ namespace DTUCon.Src.Model
 			buf.AppendLine(RmtStart);
 			buf.AppendLine(dev.SerialNum.ToString("X4"));
 			buf.AppendLine(dev.DeviceName);
-			buf.AppendLine(mail.ReplyaAddress);
+			buf.AppendLine(mail.ReplyAddress);
 			buf.Append(cmd);
 			buf.AppendLine(RmtEnd);
 			buf.AppendLine();
@@ -140,7 +140,7 @@ namespace DTUCon.Src.Model
 		{
 			var mail = new RmtMailInterval();
 			mail.Timestamp = this.Timestamp;
-			mail.ReplyaAddress = this.ReplyaAddress;
+			mail.ReplyAddress = this.ReplyAddress;
 			mail.RmtDevice.Import(this.RmtDevice);
 			mail.Params.Dtu.Import(this.Params.Dtu);
 			mail.Params.TmSd.Import(this.Params.TmSd);

@@ -54,7 +54,7 @@ namespace DTUCon.Src.Model
 			var cRmtObj = new RmtMailKeihoGet()
 			{
 				Timestamp = Timestamp,
-				ReplyaAddress = this.ReplyaAddress,
+				ReplyAddress = this.ReplyAddress,
 			};
 			// Device settings go through Import, so the copy shares no device object with this
 			// instance.

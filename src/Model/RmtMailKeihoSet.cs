@@ -65,7 +65,7 @@ namespace DTUCon.Src.Model
 			var cRmtObj = new RmtMailKeihoSet()
 			{
 				Timestamp = Timestamp,
-				ReplyaAddress = this.ReplyaAddress,
+				ReplyAddress = this.ReplyAddress,
 			};
 			cRmtObj.RmtDevice.Import(this.RmtDevice);
 			// Params are copied through Import rather than shared, so later edits to the copy

@@ -116,7 +116,7 @@ namespace DTUCon.Src.Model
             // with this one.
             RmtMailKoki obj = new RmtMailKoki();
             obj.Timestamp = this.Timestamp;
-            obj.ReplyaAddress = this.ReplyaAddress;
+            obj.ReplyAddress = this.ReplyAddress;
 
             obj.RmtDevice.Import(this.RmtDevice);
             obj.Params.Import(this.Params);

@@ -70,7 +70,7 @@ namespace DTUCon.Src.Model
             var cRmtObj = new RmtMailLog()
             {
                 Timestamp = this.Timestamp,
-                ReplyaAddress = this.ReplyaAddress,
+                ReplyAddress = this.ReplyAddress,
             };
             cRmtObj.RmtDevice.Import(this.RmtDevice);
             cRmtObj.Params.Value = this.Params.Value;

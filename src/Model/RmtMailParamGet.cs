@@ -70,7 +70,7 @@ namespace DTUCon.Src.Model
             var cRmtObj = new RmtMailParamGet()
             {
 				Timestamp = Timestamp,
-                ReplyaAddress = this.ReplyaAddress,
+                ReplyAddress = this.ReplyAddress,
             };
             cRmtObj.RmtDevice.Import(this.RmtDevice);
 

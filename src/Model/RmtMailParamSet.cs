@@ -78,7 +78,7 @@ namespace DTUCon.Src.Model
             var cRmtObj = new RmtMailParamSet()
             {
 				Timestamp = Timestamp,
-                ReplyaAddress = this.ReplyaAddress,
+                ReplyAddress = this.ReplyAddress,
             };
             cRmtObj.RmtDevice.Import(this.RmtDevice);
             cRmtObj.Params.Teiki.Import(this.Params.Teiki);

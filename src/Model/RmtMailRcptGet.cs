@@ -53,7 +53,7 @@ namespace DTUCon.Src.Model
 			var cRmtObj = new RmtMailRcptGet()
 			{
 				Timestamp = Timestamp,
-				ReplyaAddress = this.ReplyaAddress,
+				ReplyAddress = this.ReplyAddress,
 			};
 			cRmtObj.RmtDevice.Import(this.RmtDevice);
 

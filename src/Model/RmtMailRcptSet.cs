@@ -63,7 +63,7 @@ namespace DTUCon.Src.Model
 			var cRmtObj = new RmtMailRcptSet()
 			{
 				Timestamp = Timestamp,
-				ReplyaAddress = this.ReplyaAddress,
+				ReplyAddress = this.ReplyAddress,
 			};
 			cRmtObj.RmtDevice.Import(this.RmtDevice);
 			cRmtObj.Params.RcptList.Import(this.Params.RcptList);
@@ -280,7 +280,7 @@ namespace DTUCon.Src.Model
 
 					// Full-width digits mark each alarm flag, so alarm index i shows as digit i+1
 					// and lines up with the full-width kanji flags.
-					string[] cNonBindChars = { "０", "１", "２", "３", "４", "５", "６", "７", "８", "９" };
+					string[] cFullWidthDigits = { "０", "１", "２", "３", "４", "５", "６", "７", "８", "９" };
 
 					var cBuilder = new System.Text.StringBuilder();
 					// Each flag takes one full-width cell, with a full-width space when it is off,
@@ -293,7 +293,7 @@ namespace DTUCon.Src.Model
 					// KeihoList.MaxCount is at most 9.
 					for (int i = 0; i < KeihoList.MaxCount; i++)
 					{
-						cBuilder.Append(this.rcpt.Flag.KeihoItem[i] ? cNonBindChars[i + 1] : "　");
+						cBuilder.Append(this.rcpt.Flag.KeihoItem[i] ? cFullWidthDigits[i + 1] : "　");
 					}
 					return cBuilder.ToString();
 				}

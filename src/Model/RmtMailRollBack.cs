@@ -65,7 +65,7 @@ namespace DTUCon.Src.Model
 			var cRmtObj = new RmtMailRollBack()
 			{
 				Timestamp = this.Timestamp,
-				ReplyaAddress = this.ReplyaAddress,
+				ReplyAddress = this.ReplyAddress,
 			};
 			cRmtObj.RmtDevice.Import(this.RmtDevice);
 			cRmtObj.Params.Import(this.Params);

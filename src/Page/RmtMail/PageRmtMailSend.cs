@@ -64,7 +64,7 @@ namespace DTUCon.Src.Page.RmtMail
 			PageManager.RefreshOwnerToolBar (this);
 
 			// 返信先アドレスを設定
-			model.ReplyaAddress = Program.RmtAccount.ReplyAddress;
+			model.ReplyAddress = Program.RmtAccount.ReplyAddress;
 
 			// 設定された遠隔操作を表示
 			string srepo = Model.RmtMail.CreateReport (model);
