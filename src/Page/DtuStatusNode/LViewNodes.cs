@@ -12,13 +12,13 @@ namespace DTUCon.Src.Page.DtuStatusNode
     /// </summary>
     public abstract class LViewNodes<TNode> : ListView where TNode : class
     {
-        private readonly int rowWidth;
+        private readonly int columnCount;
         private Button btnDel;
         private Button btnEdit;
 
-        protected LViewNodes(int rowWidth)
+        protected LViewNodes(int columnCount)
         {
-            this.rowWidth = rowWidth;
+            this.columnCount = columnCount;
             SelectedIndexChanged += (s, e) => UpdateButtons();
             DoubleClick += (s, e) => RequestEdit();
             KeyDown += LViewNodes_KeyDown;
@@ -131,7 +131,7 @@ namespace DTUCon.Src.Page.DtuStatusNode
             BeginUpdate();
             foreach (var node in nodes)
             {
-                var row = new ListViewItem(new string[rowWidth]);
+                var row = new ListViewItem(new string[columnCount]);
                 row.Tag = node;
                 SetRowText(row);
                 Follow(node, true);

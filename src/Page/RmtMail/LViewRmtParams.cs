@@ -12,9 +12,9 @@ namespace DTUCon.Src.Page.RmtMail
 	/// </summary>
 	public abstract class LViewRmtParams<TParam> : ListView where TParam : class
 	{
-		protected LViewRmtParams(int rowWidth)
+		protected LViewRmtParams(int columnCount)
 		{
-			this.rowWidth = rowWidth;
+			this.columnCount = columnCount;
 		}
 
 		#region イベント
@@ -103,7 +103,7 @@ namespace DTUCon.Src.Page.RmtMail
 		{
 			foreach (var item in items)
 			{
-				var row = new ListViewItem(Enumerable.Repeat("", this.rowWidth).ToArray());
+				var row = new ListViewItem(Enumerable.Repeat("", this.columnCount).ToArray());
 				row.Tag = item;
 				this.SetRowText(row, item);
 				this.Follow(item, true);
@@ -201,7 +201,7 @@ namespace DTUCon.Src.Page.RmtMail
 			this.RequestEdit();
 		}
 
-		private readonly int rowWidth;
+		private readonly int columnCount;
 		private Button btnAdd;
 		private Button btnEdit;
 		private Button btnDel;
