@@ -30,7 +30,7 @@ namespace DTUCon.Src.Model
 		public void Load()
 		{
 			var reader = new FileReader(this);
-			reader.Read(IniFileName);
+			reader.Read(XmlFileName);
 			// If the saved top-left corner is on no current screen, for example after a monitor
 			// was removed, the window moves to the first screen's origin and keeps its size.
 			if ( !CheckWindowRect() ) {
@@ -54,9 +54,9 @@ namespace DTUCon.Src.Model
 		public void Save()
 		{
 			var writer = new FileWriter(this);
-			writer.Write(IniFileName);
+			writer.Write(XmlFileName);
 		}
 
-		private string IniFileName { get { return System.IO.Path.Combine(Program.GetSystemPath(), "AppConfig.xml"); } }
+		private string XmlFileName { get { return System.IO.Path.Combine(Program.GetSystemPath(), "AppConfig.xml"); } }
 	}
 }

@@ -29,19 +29,19 @@ namespace DTUCon.Src.Model
 		public void Load()
 		{
 			var reader = new RmtAccountIO.FileReader(this);
-			reader.Read(IniFileName);
+			reader.Read(XmlFileName);
 		}
 
 		public void Save()
 		{
 			var writer = new RmtAccountIO.FileWriter(this);
-			writer.Write(IniFileName);
+			writer.Write(XmlFileName);
 		}
 
 		/// <summary>
 		/// Settings are stored as RmtAccount.xml in the program's system path.
 		/// </summary>
-		private string IniFileName
+		private string XmlFileName
 		{
 			get { return Path.Combine(Program.GetSystemPath(), "RmtAccount.xml"); }
 		}

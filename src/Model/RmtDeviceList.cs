@@ -115,7 +115,7 @@ namespace DTUCon.Src.Model
 		public void Load()
 		{
 			var reader = new RmtDeviceListIO.FileReader(this);
-			reader.Read(IniFileName);
+			reader.Read(XmlFileName);
 		}
 
 		/// <summary>
@@ -124,10 +124,10 @@ namespace DTUCon.Src.Model
 		public void Save()
 		{
 			var writer = new RmtDeviceListIO.FileWriter(this);
-			writer.Write(IniFileName);
+			writer.Write(XmlFileName);
 		}
 
-		private string IniFileName
+		private string XmlFileName
 		{
 			get { return Path.Combine(Program.GetSystemPath(), "RmtDeviceList.xml"); }
 		}
