@@ -32,7 +32,7 @@ namespace DTUCon
 		#region 非静的メンバ
         private MessageBoxIcon MsgIcon;
         private MessageBoxButtons MsgButtons;
-        private MessageBoxDefaultButton MsgDefaultButtn;
+        private MessageBoxDefaultButton MsgDefaultButton;
 
         private int DefaultWidth { get; } = 400;
         private int DefaultHeight { get; } = 160;
@@ -57,7 +57,7 @@ namespace DTUCon
             this.Text = title;
             this.MsgIcon = icon;
             this.MsgButtons = buttons;
-            this.MsgDefaultButtn = defbtn;
+            this.MsgDefaultButton = defbtn;
 
             // ダイアログとして表示
             return this.ShowDialog(owner);
@@ -159,7 +159,7 @@ namespace DTUCon
                     AdjustOKCancelBtn(btnLeft, btnRight);
                     break;
                 case MessageBoxButtons.YesNo:
-                    AdjustYesNoCancelBtn(btnLeft, btnRight);
+                    AdjustYesNoBtn(btnLeft, btnRight);
                     break;
                 case MessageBoxButtons.RetryCancel:
                     AdjustOKCancelBtn(btnLeft, btnRight);
@@ -172,7 +172,7 @@ namespace DTUCon
         /// <summary>Yes/Noボタンのみの状態にする
         /// 
         /// </summary>
-        private void AdjustYesNoCancelBtn(Point btnLeft, Point btnRight)
+        private void AdjustYesNoBtn(Point btnLeft, Point btnRight)
         {
             // Yesボタンの設定
             cBtn1.Location = btnLeft;
@@ -279,7 +279,7 @@ namespace DTUCon
         private void InitDefaultButton()
         {
             // The focused button is the one that Enter activates first.
-            switch (MsgDefaultButtn)
+            switch (MsgDefaultButton)
             {
                 case MessageBoxDefaultButton.Button1:
                     cBtn1.Focus();
