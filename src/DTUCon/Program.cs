@@ -23,9 +23,8 @@ namespace DTUCon
             // The roaming per-user folder plus company and product names from resources gives the
             // app-data root; the folder is not created here, so callers must create it before
             // writing.
-            string systemPath = Environment.GetFolderPath(
+            return Environment.GetFolderPath(
                 Environment.SpecialFolder.ApplicationData) + "\\" + company + "\\" + app;
-            return systemPath;
         }
 
         //應用參數

@@ -71,7 +71,7 @@ namespace DTUCon.Src.Model
 			
 			Log log = null;
 			
-			LogEvent e = (LogEvent)LogEventExt.GetEnum(value);
+			LogEvent e = LogEventExt.GetEnum(value);
 			
 			//切り替え
 			switch (e)
@@ -188,7 +188,7 @@ namespace DTUCon.Src.Model
 			if (LogTypeExt.IsDefined(value) == false)
 				return(false);
 			
-			log.Type = (LogType)LogTypeExt.GetEnum(value);
+			log.Type = LogTypeExt.GetEnum(value);
 			
 			return(true);
 		}
@@ -207,7 +207,7 @@ namespace DTUCon.Src.Model
 			if (LogResultExt.IsDefined(value) == false)
 				return(false);
 			
-			log.Result = (LogResult)LogResultExt.GetEnum(value);
+			log.Result = LogResultExt.GetEnum(value);
 			
 			return(true);
 		}
@@ -493,7 +493,7 @@ namespace DTUCon.Src.Model
 
 		private int GetChNum()
 		{
-			return((int)this.Param[0]);
+			return(this.Param[0]);
 		}
 
 		public override string Name
@@ -526,9 +526,7 @@ namespace DTUCon.Src.Model
 				result = "入力破棄";
 			
 			// The channel is zero-based in the record, so byte 0 prints as CH = 1.
-			string text = String.Format("{0} CH = {1}", result, this.ChNum + 1);
-			
-			return(text);
+			return(String.Format("{0} CH = {1}", result, this.ChNum + 1));
 		}
 
 		private string CreateDetail()
@@ -592,7 +590,7 @@ namespace DTUCon.Src.Model
 
 		private int GetMailNum()
 		{
-			return((int)this.Param[0]);
+			return(this.Param[0]);
 		}
 
 		public override string Name
@@ -621,9 +619,7 @@ namespace DTUCon.Src.Model
 
 			string result = this.Result == LogResult.Ok ? "成功" : "失敗";
 			
-			string text = String.Format("{0}：メール番号（{1}）", result, this.MailNum + 1);
-			
-			return(text);
+			return(String.Format("{0}：メール番号（{1}）", result, this.MailNum + 1));
 		}
 
 		private string CreateDetail()
@@ -769,17 +765,17 @@ namespace DTUCon.Src.Model
 			if (ProductIDExt.IsDefined(value) == false)
 				return(ProductID.NONE);
 			
-			return((ProductID)ProductIDExt.GetEnum(value));
+			return(ProductIDExt.GetEnum(value));
 		}
 		
 		private int GetChNum()
 		{
-			return((int)this.Param[4]);
+			return(this.Param[4]);
 		}
 		
 		private int GetGroup()
 		{
-			return((int)this.Param[0]);
+			return(this.Param[0]);
 		}
 
 		public override string Name
@@ -810,9 +806,7 @@ namespace DTUCon.Src.Model
 			// shows the specific reason.
 			string result = this.Result == LogResult.Ok ? "成功" : "失敗";
 
-			string text = String.Format("{0}：宛先グループ（{1}）", result, this.Group + 1);
-			
-			return(text);
+			return(String.Format("{0}：宛先グループ（{1}）", result, this.Group + 1));
 		}
 
 		private string CreateDetail()
@@ -899,12 +893,12 @@ namespace DTUCon.Src.Model
 			if (ProductIDExt.IsDefined(value) == false)
 				return(ProductID.NONE);
 			
-			return((ProductID)ProductIDExt.GetEnum(value));
+			return(ProductIDExt.GetEnum(value));
 		}
 
 		private int GetGroup()
 		{
-			return((int)this.Param[0]);
+			return(this.Param[0]);
 		}
 
 		public override string Name
@@ -933,9 +927,7 @@ namespace DTUCon.Src.Model
 
 			string result = this.Result == LogResult.Ok ? "成功" : "失敗";
 
-			string text = String.Format("{0}：宛先グループ（{1}）", result, this.Group + 1);
-			
-			return(text);
+			return(String.Format("{0}：宛先グループ（{1}）", result, this.Group + 1));
 		}
 
 		private string CreateDetail()
@@ -1022,12 +1014,12 @@ namespace DTUCon.Src.Model
 			if (ProductIDExt.IsDefined(value) == false)
 				return(ProductID.NONE);
 			
-			return((ProductID)ProductIDExt.GetEnum(value));
+			return(ProductIDExt.GetEnum(value));
 		}
 		
 		private int GetGroup()
 		{
-			return((int)this.Param[0]);
+			return(this.Param[0]);
 		}
 
 		public override string Name
@@ -1056,9 +1048,7 @@ namespace DTUCon.Src.Model
 
 			string result = this.Result == LogResult.Ok ? "成功" : "失敗";
 
-			string text = String.Format("{0}：宛先グループ（{1}）", result, this.Group + 1);
-			
-			return(text);
+			return(String.Format("{0}：宛先グループ（{1}）", result, this.Group + 1));
 		}
 
 		private string CreateDetail()
@@ -1131,7 +1121,7 @@ namespace DTUCon.Src.Model
 			if (RmtTypeExt.IsDefined(value) == false)
 				return(RmtType.None);
 			
-			return((RmtType)RmtTypeExt.GetEnum(value));
+			return(RmtTypeExt.GetEnum(value));
 		}
 
 		public override string Name
@@ -1158,9 +1148,7 @@ namespace DTUCon.Src.Model
 			// Unlike the other mail events, Cancel is not singled out here and reads as failure.
 			string result = this.Result == LogResult.Ok ? "成功" : "失敗";
 			
-			string text = String.Format("{0}：{1}", result, this.RmtType.GetText());
-			
-			return(text);
+			return(String.Format("{0}：{1}", result, this.RmtType.GetText()));
 		}
 
 		private string CreateDetail()
@@ -1322,7 +1310,7 @@ namespace DTUCon.Src.Model
 			if (RmtTypeExt.IsDefined(value) == false)
 				return(RmtType.None);
 			
-			return((RmtType)RmtTypeExt.GetEnum(value));
+			return(RmtTypeExt.GetEnum(value));
 		}
 
 		public override string Name
@@ -1351,9 +1339,7 @@ namespace DTUCon.Src.Model
 
 			string result = this.Result == LogResult.Ok ? "成功" : "失敗";
 
-			string text = String.Format("{0}：{1}", result, this.RmtType.GetText());
-			
-			return(text);
+			return(String.Format("{0}：{1}", result, this.RmtType.GetText()));
 		}
 
 		private string CreateDetail()

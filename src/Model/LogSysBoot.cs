@@ -29,24 +29,21 @@ namespace DTUCon.Src.Model
 
 		private Version GetVersion()
 		{
-			byte[] src = Param;
 			// Param bytes 0 and 1 hold the revision little-endian: bytes 0x34, 0x12 give 0x1234.
 			// Param needs at least 4 bytes for all three getters.
-			int revision = (src[1] << 8) | src[0];
+			int revision = (Param[1] << 8) | Param[0];
 			return new Version(revision);
 		}
 
 		private bool GetIsActOn()
 		{
-			byte[] src = Param;
 			// Any nonzero byte counts as on; the detail text shows off as 設定モード and on as 稼働モード.
-			return (src[2] != 0x00);
+			return (Param[2] != 0x00);
 		}
 
 		private int GetFreqCh()
 		{
-			byte[] src = Param;
-			return (int)src[3];
+			return Param[3];
 		}
 
 		public override string Name

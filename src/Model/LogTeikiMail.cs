@@ -18,8 +18,7 @@ namespace DTUCon.Src.Model
 
 		private int GetGroup()
 		{
-			byte[] src = Param;
-			return (int)src[0];
+			return Param[0];
 		}
 
 		public override string Name
