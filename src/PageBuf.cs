@@ -155,17 +155,17 @@ namespace DTUCon.Src
 		}
 
 
-		static Src.Page.DtuStatusNode.PageDataNode pageDataNode ;
+		static Src.Page.DtuStatusNode.PageDataNode pageDataNode;
 		/// <summary>
-		/// The stray spaces in the name are harmless; the property name is still PageDataNode.
+		/// Lazy single instance, like the other node pages.
 		/// </summary>
-		public static Src.Page.DtuStatusNode.PageDataNode  PageDataNode
+		public static Src.Page.DtuStatusNode.PageDataNode PageDataNode
 		{ get {
-				if(pageDataNode  == null)
+				if(pageDataNode == null)
 				{
-					pageDataNode  = new Src.Page.DtuStatusNode.PageDataNode ();
+					pageDataNode = new Src.Page.DtuStatusNode.PageDataNode();
 				}
-				return pageDataNode ;
+				return pageDataNode;
 			}
 		}
 
